@@ -1,0 +1,27 @@
+using System.IO;
+using Ionic.Zlib;
+using System.Web.UI;
+
+namespace Solnoro.WebApp.Areas.cms.Helpers
+{
+    public class CompressionHelper : Page
+    {
+        public static byte[] DeflateByte(byte[] str)
+        {
+            if (str == null)
+            {
+                return null;
+            }
+
+            using (var output = new MemoryStream())
+            {
+                using (var compressor = new DeflateStream(output, CompressionMode.Compress, CompressionLevel.BestSpeed))
+                {
+                    compressor.Write(str, 0, str.Length);
+                }
+
+                return output.ToArray();
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Solnoro.WebApp.Areas.Solnoro.Models.Images
+{
+    public class ImageModel : ImageListModel
+    {
+
+    }
+}

@@ -1,0 +1,30 @@
+using Solnoro.WebApp.Areas.Solnoro.Models.Classifications;
+using System;
+using System.Collections.Generic;
+using System.Web;
+
+namespace Solnoro.WebApp.Areas.Solnoro.Models.Videos
+{
+    public class VideoModel
+    {
+        private IList<LabelSimpleListModel> _labels = new List<LabelSimpleListModel>();
+
+        public Guid ID { get; set; }
+
+        public virtual string Title { get; set; }
+
+        public int Duration { get; set; }
+
+        public string FileName { get; set; }
+
+        public string Extension { get; set; }
+
+        public Guid LibraryID { get; set; }
+
+        public IList<LabelSimpleListModel> Labels
+        {
+            get { return _labels; }
+            set { _labels = value; }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace Solnoro.WebApp.Areas.cms.Models.Classifications
+{
+    using System;
+    using System.Collections.Generic;
+
+    public class LabelListModel
+    {
+        private IList<LabelListModel> _children = new List<LabelListModel>();
+
+        public Guid ID { get; set; }
+
+        public Guid? ParentID { get; set; }
+
+        public ClassificationSimpleModel Classification { get; set; }
+
+        public string Name { get; set; }
+
+        public string Color { get; set; }
+
+        public string Alias { get; set; }
+
+        public string ClassificationClassificationType { get; set; }
+
+        public IList<LabelListModel> Children
+        {
+            get { return _children; }
+            set { _children = value; }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace Solnoro.WebApp.Areas.cms.Models.Classifications
+{
+    using AutoMapper;
+    using Cms.Classifications;
+    using Cms.Classifications.Core;
+
+    public class LabelProfile : Profile
+    {
+        private readonly ClassificationService _classificationService;
+        private readonly LabelService _labelService;
+
+        public LabelProfile(ClassificationService classificationService, LabelService labelService)
+        {
+            _classificationService = classificationService;
+            _labelService = labelService;
+        }
+
+        protected override void Configure()
+        {
+            Mapper.CreateMap<Label, LabelModel>();
+
+            Mapper.CreateMap<Label, LabelListModel>();
+
+            Mapper.CreateMap<Label, LabelSimpleModel>();
+
+            Mapper.CreateMap<LabelQueryInput, LabelQuery>()
+                .ConstructUsing(x => LabelQuery.Default);
+
+            Mapper.CreateMap<Label, LabelSimpleListModel>()
+                .ForMember(x => x.Classification, o => o.MapFrom(x => x.Classification.Alias));
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Solnoro.WebApp.Areas.cms.Models.Classifications
+{
+    using System;
+
+    public class LabelSimpleListModel
+    {
+        public Guid ID { get; set; }
+
+        public string Classification { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Solnoro.WebApp.Areas.cms.Models.Classifications
+{
+    using System;
+    using System.Collections.Generic;
+
+    public class LabelSimpleModel
+    {
+        private IList<LabelSimpleModel> _children = new List<LabelSimpleModel>();
+
+        public Guid ID { get; set; }
+
+        public string Name { get; set; }
+
+        public string Color { get; set; }
+
+        public Guid? ParentID { get; set; }
+
+        public IList<LabelSimpleModel> Children
+        {
+            get { return _children; }
+            set { _children = value; }
+        }
+    }
+}

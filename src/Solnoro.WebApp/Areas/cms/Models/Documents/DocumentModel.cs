@@ -1,0 +1,6 @@
+namespace Solnoro.WebApp.Areas.cms.Models.Documents
+{
+    public class DocumentModel : DocumentListModel
+    {
+    }
+}

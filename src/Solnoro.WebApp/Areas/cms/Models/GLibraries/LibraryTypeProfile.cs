@@ -1,0 +1,18 @@
+using Solnoro.Cms.Media;
+using Solnoro.WebApp.Areas.cms.Models.GLibraries;
+using System.Web;
+
+namespace Solnoro.WebApp.Areas.cms.Models.Libraries
+{
+    public class GLibraryProfile : AutoMapper.Profile
+    {
+        protected override void Configure()
+        {
+            AutoMapper.Mapper.CreateMap<LibraryTypeQueryInput, Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery>()
+                .ConstructUsing(x => Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery.Default);
+
+            AutoMapper.Mapper.CreateMap<LibraryType, LibraryTypeListModel>();
+            AutoMapper.Mapper.CreateMap<LibraryType, LibraryTypeModel>();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Solnoro.Cms.Media;
+using System.Web;
+
+namespace Solnoro.WebApp.Areas.cms.Models.Libraries
+{
+    public class LibraryModel : LibraryListModel
+    {
+    }
+}

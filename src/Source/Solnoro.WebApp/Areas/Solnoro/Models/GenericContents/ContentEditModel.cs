@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace Solnoro.WebApp.Areas.Solnoro.Models.GenericContents
+{
+	public class ContentEditInput
+	{
+		public Guid ID { get; set; }
+
+		[Required(ErrorMessage="contents.required_title")]
+		public string Title { get; set; }
+
+		[Required(ErrorMessage="contents.required_content")]
+		public string Content { get; set; }
+
+		public Guid PageID { get; set; }
+	}
+}

@@ -1,0 +1,29 @@
+using AutoMapper;
+
+using Solnoro.Cms.GenericContent;
+using Solnoro.Cms.GenericContent.Core;
+
+using System.Web;
+
+using Solnoro.WebApp.Areas.Solnoro.Models.Pages;
+
+namespace Solnoro.WebApp.Areas.Solnoro.Models.GenericContents
+{
+	public class ContentProfile : Profile
+	{
+		protected override void Configure()
+		{
+			Mapper.CreateMap<GenericContent, ContentModel>()
+				.ForMember(x => x.PageID, o => o.MapFrom(x => x.Page.ID));
+
+			Mapper.CreateMap<ContentCreateInput, GenericContent>();
+			Mapper.CreateMap<ContentEditInput, GenericContent>();
+			
+			CreateMap<ContentQueryInput, GenericContentQuery>()
+			.ConstructUsing(x => GenericContentQuery.Default);
+
+			Mapper.CreateMap<GenericContent, ContentListModel>()
+				.ForMember(x => x.PageID, o => o.MapFrom(x => x.Page.ID));
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+using Solnoro.Cms.Modules.Polls.Domain;
+
+namespace Solnoro.WebApp.Areas.Solnoro.Models.Polls {
+
+    public class PollAnswerVoteListModel {
+        public Guid ID { get; set; }
+
+        public PollAnswer Answer { get; set; }
+
+        public string ip { get; set; }
+
+        public string user { get; set; }
+    }
+}

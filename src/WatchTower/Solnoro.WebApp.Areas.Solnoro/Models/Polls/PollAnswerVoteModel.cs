@@ -1,0 +1,18 @@
+using System;
+using Solnoro.Cms.Modules.Polls.Domain;
+
+namespace Solnoro.WebApp.Areas.Solnoro.Models.Polls {
+
+    public class PollAnswerVoteModel {
+        public Guid ID { get; set; }
+
+        public PollAnswer Answer { get; set; }
+
+        public string ip { get; set; }
+
+        public string user { get; set; }
+
+        public Guid? PollAnswerID { get; set; }
+        
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using Solnoro.Cms.Core.Domain;
+using Solnoro.Cms.Modules.Polls.Domain;
+
+
+namespace Solnoro.WebApp.Areas.Solnoro.Models.Polls {
+    public class PollListModel {
+
+        public Guid ID { get; set; }
+
+        public string Title { get; set; }
+
+        public string Alias { get; set; }
+
+        public DateTime? PublishedOn { get; set; }
+
+        public DateTime? ExpiresOn { get; set; }
+
+        public string Summary { get; set; }
+
+        public WorkflowStatus Status { get; set; }
+
+        public int VoteCount { get; set; }
+
+    }
+}

@@ -1,0 +1,4 @@
+namespace Solnoro.WebApp.Areas.Solnoro.Models.Documents {
+    public class DocumentModel : DocumentListModel {
+    }
+}

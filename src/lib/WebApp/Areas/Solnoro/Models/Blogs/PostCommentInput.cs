@@ -1,0 +1,20 @@
+using System;
+
+using Solnoro.Cms.Modules.Blogs.Core;
+using Solnoro.Framework.Models.Query;
+
+namespace Solnoro.WebApp.Areas.Solnoro.Models.Blogs
+{
+    public class PostCommentInput
+    {
+        public string Name { get; set; }
+
+        public string Email { get; set; }
+
+        public string Content { get; set; }
+
+        public Guid PostID { get; set; }
+
+        public Guid? Parent { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using Solnoro.WebApp.Areas.Solnoro.Models.Core;
+using System.Web;
+
+namespace Solnoro.WebApp.Areas.Solnoro.Models.Pages
+{
+    public class TemplateModel
+    {
+        public string Title { get; set; }
+
+        public string Description { get; set; }
+
+        public string Content { get; set; }
+    }
+}

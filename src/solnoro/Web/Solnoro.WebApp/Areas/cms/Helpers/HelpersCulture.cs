@@ -1,0 +1,91 @@
+using System;
+using System.Web;
+using System.Globalization;
+using System.Threading;
+using System.Web.UI;
+
+namespace Solnoro.WebApp.Areas.cms.Helpers
+{
+    public class HelpersCulture : System.Web.UI.Page
+    {
+        HttpRequest _request;
+
+        CultureChanged cx;
+
+        public event CultureChanged OnCultureChanged
+        {
+            add
+            {
+                CultureChanged eventHandler = this.cx;
+                CultureChanged comparand;
+                do
+                {
+                    comparand = eventHandler;
+                    CultureChanged value2 = (CultureChanged)System.Delegate.Combine(comparand, value);
+                    eventHandler = System.Threading.Interlocked.CompareExchange<CultureChanged>(ref this.cx, value2, comparand);
+                }
+                while (eventHandler != comparand);
+            }
+            remove
+            {
+                CultureChanged eventHandler = this.cx;
+                CultureChanged comparand;
+                do
+                {
+                    comparand = eventHandler;
+                    CultureChanged value2 = (CultureChanged)System.Delegate.Remove(comparand, value);
+                    eventHandler = System.Threading.Interlocked.CompareExchange<CultureChanged>(ref this.cx, value2, comparand);
+                }
+                while (eventHandler != comparand);
+            }
+        }
+
+        public HelpersCulture()
+        {
+        }
+
+        public HelpersCulture(HttpRequest request)
+        {
+            _request = request;
+        }
+
+        public void InitializeCulture()
+        {
+            if (!string.IsNullOrEmpty(TrenutnaKultura))
+            {
+                try
+                {
+                    
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(TrenutnaKultura);
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = Thread.CurrentThread.CurrentCulture;
+                }
+                catch
+                {
+                    throw;
+                }
+            }
+            else
+            {
+                HttpContext.Current.Session["PreferedCulture"] = "sr";
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(TrenutnaKultura);
+                System.Threading.Thread.CurrentThread.CurrentUICulture = Thread.CurrentThread.CurrentCulture;
+            }
+
+        }
+
+        public string TrenutnaKultura
+        {
+            get
+            {
+                if (null != HttpContext.Current.Session["PreferedCulture"])
+                {
+                    return HttpContext.Current.Session["PreferedCulture"].ToString();
+                }
+                else
+                    return string.Empty;
+            }
+            set { HttpContext.Current.Session["PreferedCulture"] = value; }
+        }
+        
+    }
+}
