@@ -1,6 +1,4 @@
-using Solnoro.Framework.Mvc.Attributes;
 using Mvc.Mailer;
-using Solnoro.Cms.Modules.News.Views.Emailer.CreateNewArticle;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Mailers.News
 {

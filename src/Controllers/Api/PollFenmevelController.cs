@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Routing;
 using AutoMapper;
-using Solnoro.Cms.Classifications.Domain;
 using Solnoro.Cms.Modules.Polls.Core;
 using Solnoro.Cms.Modules.Polls.Domain;
 using Solnoro.Cms.Modules.Polls.Queries;

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Newtonsoft.Json.Linq;
 using Solnoro.Cms.Core.Domain;
-using Solnoro.Cms.Core.Services;
 using Solnoro.Cms.Media;
 using Solnoro.Cms.Media.Core;
 using Solnoro.Cms.Modules.Media.Core;

@@ -1,6 +1,4 @@
 using AutoMapper;
-using Solnoro.Cms.Core.Services;
-using Solnoro.Cms.Modules.Web.Core;
 using Solnoro.Cms.Site;
 using Solnoro.Cms.Site.Core;
 using Solnoro.Cms.Web.Http;

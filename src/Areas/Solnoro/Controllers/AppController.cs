@@ -5,7 +5,6 @@ using Solnoro.Cms.Users;
 using Solnoro.Cms.Users.Core;
 using Solnoro.Cms.Users.Domain;
 using Solnoro.Framework.Configuration;
-using Solnoro.Framework.Files;
 using Solnoro.WebApp.Areas.Solnoro.Filters;
 using Solnoro.WebApp.Areas.Solnoro.Models;
 using Solnoro.WebApp.Areas.Solnoro.Models.Users;

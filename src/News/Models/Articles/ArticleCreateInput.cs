@@ -1,5 +1,4 @@
 using Solnoro.WebApp.Areas.Solnoro.Models.Classifications;
-using Solnoro.Framework.Mvc.Attributes;
 using System;
 using System.ComponentModel.DataAnnotations;
 

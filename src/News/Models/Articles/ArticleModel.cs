@@ -1,7 +1,5 @@
 using Solnoro.WebApp.Areas.Solnoro.Models.Classifications;
-using Solnoro.WebApp.Areas.Solnoro.Models.Contents;
 using Solnoro.Cms.Core.Domain;
-using Solnoro.Cms.Modules.Core.Files;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Solnoro.Framework.Mvc.Attributes;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;

@@ -6,11 +6,7 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using AutoMapper;
 using Solnoro.Cms.Media.Core;
-using Solnoro.Cms.Media.Domain;
-using Solnoro.Cms.Media.Queries;
 using Solnoro.Cms.Web.Http;
-using Solnoro.Framework.Extensions;
-using Solnoro.Framework.Queries;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
 {

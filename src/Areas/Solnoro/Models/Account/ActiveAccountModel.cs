@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Solnoro.Framework.Mvc.Attributes;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Account
 {

@@ -1,4 +1,3 @@
-using Solnoro.Framework.Mvc.Attributes;
 using System.ComponentModel.DataAnnotations;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Account

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Solnoro.Cms.Extensions;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Blogs
 {

@@ -1,5 +1,4 @@
 using AutoMapper;
-using Solnoro.WebApp.Areas.Solnoro.Fluent;
 using Solnoro.Cms.Modules.Newsletters.Core;
 using Solnoro.Cms.Modules.Newsletters.Domain;
 

@@ -1,5 +1,4 @@
 using AutoMapper;
-using Solnoro.WebApp.Areas.Solnoro.Fluent;
 using Solnoro.Cms.Site;
 using Solnoro.Cms.Site.Core;
 

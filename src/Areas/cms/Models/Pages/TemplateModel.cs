@@ -1,5 +1,4 @@
 using Solnoro.Cms.Core.Domain;
-using Solnoro.Cms.Modules.MediaLibrary.Domain;
 using Solnoro.Cms.Site;
 
 namespace Solnoro.WebApp.Areas.cms.Models.Pages

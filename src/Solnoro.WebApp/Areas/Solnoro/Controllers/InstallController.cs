@@ -5,10 +5,8 @@ using System.Web.Mvc;
 using System.Web.Security;
 using Solnoro.Cms.Site;
 using Solnoro.Cms.Site.Core;
-using Solnoro.Cms.Site.Specification;
 using Solnoro.Cms.Users.Core;
 using Solnoro.Framework.Data;
-using Solnoro.Framework.Domain.Specifications;
 using WebMatrix.WebData;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Controllers

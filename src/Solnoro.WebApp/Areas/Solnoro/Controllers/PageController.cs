@@ -1,7 +1,6 @@
 using System;
 using System.Web.Mvc;
 using Solnoro.Cms.Site.Core;
-using Solnoro.Cms.Web.Extensions;
 using Solnoro.Cms.Web.Mvc;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Controllers

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using Solnoro.Cms.Modules.Events;
-using Solnoro.Cms.Modules.SystemData;
 using Solnoro.WebApp.Areas.Solnoro.Models.Classifications;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Events

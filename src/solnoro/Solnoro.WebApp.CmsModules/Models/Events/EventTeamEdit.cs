@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using System.Web;
 using Solnoro.Cms.Modules.Events;
-using Solnoro.Cms.Modules.SystemData;
 using Solnoro.Cms.Users.Domain;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Events

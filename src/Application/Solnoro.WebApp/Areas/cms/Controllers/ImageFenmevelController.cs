@@ -13,11 +13,8 @@ using Solnoro.WebApp.Areas.cms.Filters;
 using Solnoro.WebApp.Areas.cms.Models.Images;
 using Solnoro.Cms.Media;
 using Solnoro.Cms.Core.Domain;
-using Solnoro.Cms.Media.Thumbnails;
 using Solnoro.Cms.Classifications.Core;
 using Solnoro.WebApp.Areas.cms.Models.Libraries;
-using Solnoro.Cms.Configuration;
-using Solnoro.Cms.Options;
 
 #endregion
 

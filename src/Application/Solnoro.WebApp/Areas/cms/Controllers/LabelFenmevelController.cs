@@ -7,13 +7,10 @@ using Solnoro.Cms.Classifications.Core;
 using Solnoro.WebApp.Areas.cms.Models.Classifications;
 using System;
 using Solnoro.Cms.Classifications;
-using Solnoro.Cms.Configuration;
 using System.Net.Http;
 using System.Web.Http;
 using Solnoro.WebApp.Areas.cms.Filters;
 using Solnoro.Cms.Web.Http;
-using Solnoro.Cms.Core.ContextResolver;
-using Solnoro.Cms.Options;
 
 #endregion
 

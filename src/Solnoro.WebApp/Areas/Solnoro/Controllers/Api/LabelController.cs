@@ -7,7 +7,6 @@ using System.Web.Http;
 using AutoMapper;
 using Solnoro.Cms.Classifications;
 using Solnoro.Cms.Classifications.Core;
-using Solnoro.Cms.Core.Services;
 using Solnoro.WebApp.Areas.Solnoro.Models.Classifications;
 using Solnoro.Cms.Web.Http;
 namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Web.Http;
 using AutoMapper;
 using Solnoro.Cms.Messages.Domain;
-using Solnoro.Cms.Messages.Extensions;
 using Solnoro.Cms.Messages.Services;
 using Solnoro.Cms.Web.Http;
 using Solnoro.WebApp.Areas.Solnoro.Filters;

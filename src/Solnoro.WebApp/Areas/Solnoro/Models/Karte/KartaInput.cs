@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Solnoro.Cms.Core.Domain;
-using Solnoro.Cms.Modules.Karte.Domain;
 using Solnoro.WebApp.Areas.Solnoro.Models.Classifications;
 using Solnoro.WebApp.Areas.Solnoro.Models.Query;
 

@@ -1,6 +1,5 @@
 using System;
 using AutoMapper;
-using Solnoro.WebApp.Areas.Cms;
 using Solnoro.Cms.Core.Domain;
 using Solnoro.Cms.Modules.Polls.Core;
 using Solnoro.Cms.Modules.Polls.Domain;

@@ -2,7 +2,6 @@ using Solnoro.WebApp.Areas.Solnoro.Models.Query;
 using Solnoro.Cms.Modules.Polls.Queries;
 using Solnoro.Cms.Modules.Polls.Domain;
 using Solnoro.Cms.Modules.Polls.Core;
-using Solnoro.Cms.Modules.Questions.Domain;
 
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Polls

@@ -1,4 +1,3 @@
-using Solnoro.Framework.Domain;
 using Solnoro.Cms.Core.Domain;
 using Solnoro.Cms.Modules.Polls.Domain;
 using Solnoro.Cms.Modules.Polls.Core;

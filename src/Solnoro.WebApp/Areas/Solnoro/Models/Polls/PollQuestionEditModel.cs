@@ -1,5 +1,4 @@
 using System;
-using Solnoro.Framework.Domain;
 using Solnoro.Cms.Modules.Polls.Domain;
 using Solnoro.Cms.Modules.Polls.Core;
 

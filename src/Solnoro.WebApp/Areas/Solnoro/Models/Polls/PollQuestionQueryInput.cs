@@ -1,8 +1,5 @@
 using System;
 using Solnoro.WebApp.Areas.Solnoro.Models.Query;
-using Solnoro.Cms.Modules.Questions.Queries;
-using Solnoro.Cms.Modules.Questions.Core;
-using Solnoro.Cms.Modules.Questions.Domain;
 using Solnoro.Cms.Modules.Polls.Queries;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Polls

@@ -8,24 +8,24 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Users
 {
     public class UserProfile : Profile
     {
-        protected override void Configure()
+        public UserProfile()
         {
-            Mapper.CreateMap<User, UserListModel>();
+            CreateMap<User, UserListModel>();
 
-            Mapper.CreateMap<User, UserModel>()
+            CreateMap<User, UserModel>()
                 .ForMember(x => x.Roles, o => o.MapFrom(x => x.Roles.Split(',')))
                 .ForMember(x => x.Labels, o => o.MapFrom(x => x.Labels.Select(y => y.ID)));
             
-            Mapper.CreateMap<UserCreateInput, User>().ForMember(x => x.Labels, o => o.Ignore());
-            Mapper.CreateMap<User, UserCreateInput>();
+            CreateMap<UserCreateInput, User>().ForMember(x => x.Labels, o => o.Ignore());
+            CreateMap<User, UserCreateInput>();
 
-            Mapper.CreateMap<UserEditInput, User>().ForMember(x => x.Labels, o => o.Ignore());
-            Mapper.CreateMap<User, UserEditInput>();
+            CreateMap<UserEditInput, User>().ForMember(x => x.Labels, o => o.Ignore());
+            CreateMap<User, UserEditInput>();
 
-            Mapper.CreateMap<UserSettings.GeneralSection, UserSettingsModel>();
-            Mapper.CreateMap<UserSettingsInput, UserSettings.GeneralSection>();
+            CreateMap<UserSettings.GeneralSection, UserSettingsModel>();
+            CreateMap<UserSettingsInput, UserSettings.GeneralSection>();
 
-            Mapper.CreateMap<UserQueryInput, UserQuery>().ConstructUsing(x => UserQuery.Default);
+            CreateMap<UserQueryInput, UserQuery>().ConstructUsing(x => UserQuery.Default);
         }
     }
 }

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Solnoro.Cms.Media.Video;
 using Solnoro.Framework.Data;
-using Solnoro.Framework.Utility;
 using Solnoro.WebApp.Areas.Solnoro.Models.Libraries;
 using System.Web;
 

@@ -8,8 +8,8 @@ namespace Solnoro.WebApp.Areas.cms.Models.Libraries
     {
         protected override void Configure()
         {
-            AutoMapper.Mapper.CreateMap<LibraryTypeQueryInput, Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery>()
-                .ConstructUsing(x => Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery.Default);
+            AutoMapper.Mapper.CreateMap<LibraryTypeQueryInput, global::Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery>()
+                .ConstructUsing(x => global::Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery.Default);
 
             AutoMapper.Mapper.CreateMap<LibraryType, LibraryTypeListModel>();
             AutoMapper.Mapper.CreateMap<LibraryType, LibraryTypeModel>();

@@ -14,13 +14,13 @@ namespace Solnoro.WebApp.Areas.cms.Models.GenericContents
     {
         protected override void Configure()
         {
-            AutoMapper.Mapper.CreateMap<Solnoro.Cms.GenericContent.GenericContent, ContentModel>()
+            AutoMapper.Mapper.CreateMap<global::Solnoro.Cms.GenericContent.GenericContent, ContentModel>()
                 .ForMember(x => x.PageID, x => x.MapFrom(x1 => x1.Page.ID));
 
-            CreateMap<ContentQueryInput, Solnoro.Cms.GenericContent.Core.GenericContentQuery>()
-                    .ConstructUsing(x => Solnoro.Cms.GenericContent.Core.GenericContentQuery.Default);
+            CreateMap<ContentQueryInput, global::Solnoro.Cms.GenericContent.Core.GenericContentQuery>()
+                    .ConstructUsing(x => global::Solnoro.Cms.GenericContent.Core.GenericContentQuery.Default);
 
-            AutoMapper.Mapper.CreateMap<Solnoro.Cms.GenericContent.GenericContent, ContentListModel>()
+            AutoMapper.Mapper.CreateMap<global::Solnoro.Cms.GenericContent.GenericContent, ContentListModel>()
                 .ForMember(x => x.PageID, x => x.MapFrom(x1 => x1.Page.ID));
 
         }

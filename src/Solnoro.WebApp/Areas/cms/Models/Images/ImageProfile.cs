@@ -6,11 +6,11 @@ namespace Solnoro.WebApp.Areas.cms.Models.Images
     {
         protected override void Configure()
         {
-            AutoMapper.Mapper.CreateMap<Solnoro.Cms.Media.Images.ImageItem, ImageListModel>();
-            AutoMapper.Mapper.CreateMap<Solnoro.Cms.Media.Images.ImageItem, ImageModel>();
+            AutoMapper.Mapper.CreateMap<global::Solnoro.Cms.Media.Images.ImageItem, ImageListModel>();
+            AutoMapper.Mapper.CreateMap<global::Solnoro.Cms.Media.Images.ImageItem, ImageModel>();
 
-            AutoMapper.Mapper.CreateMap<ImageQueryInput, Solnoro.Cms.Media.Images.ImageQuery>()
-                    .ConstructUsing(x => Solnoro.Cms.Media.Images.ImageQuery.Default);
+            AutoMapper.Mapper.CreateMap<ImageQueryInput, global::Solnoro.Cms.Media.Images.ImageQuery>()
+                    .ConstructUsing(x => global::Solnoro.Cms.Media.Images.ImageQuery.Default);
         }
     }
 }

@@ -10,18 +10,18 @@ namespace Solnoro.WebApp.Areas.cms.Models.Users
 {
     public class UserProfile : Profile
     {
-        protected override void Configure()
+        public UserProfile()
         {
-            Mapper.CreateMap<User, UserListModel>();
+            CreateMap<User, UserListModel>();
 
-            Mapper.CreateMap<User, UserModel>()
+            CreateMap<User, UserModel>()
                 .ForMember(x => x.Roles, x => x.MapFrom(y => y.Roles.Split(',')))
                 .ForMember(x => x.Labels, x => x.MapFrom(y => y.Labels.Select(z => z.ID)));
 
-            Mapper.CreateMap<GeneralSection, UserSettingsModel>();
-            Mapper.CreateMap<UserSettingsInput, GeneralSection>();
+            CreateMap<GeneralSection, UserSettingsModel>();
+            CreateMap<UserSettingsInput, GeneralSection>();
 
-            Mapper.CreateMap<UserQueryInput, UserQuery>()
+            CreateMap<UserQueryInput, UserQuery>()
                   .ConstructUsing(x => UserQuery.Default);
         }
     }

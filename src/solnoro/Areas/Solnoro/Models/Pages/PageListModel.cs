@@ -1,5 +1,4 @@
 using Solnoro.Cms.Core.Domain;
-using Solnoro.WebApp.Areas.Solnoro.Models.Core;
 using Solnoro.Cms.Site;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Solnoro.WebApp.Areas.Solnoro.Models.Core;
 using System.Web;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Pages

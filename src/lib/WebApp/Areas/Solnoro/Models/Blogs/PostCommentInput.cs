@@ -1,7 +1,6 @@
 using System;
 
 using Solnoro.Cms.Modules.Blogs.Core;
-using Solnoro.Framework.Models.Query;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Models.Blogs
 {

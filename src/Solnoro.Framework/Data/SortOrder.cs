@@ -1,0 +1,8 @@
+namespace Solnoro.Framework.Data
+{
+    public enum SortOrder
+    {
+        Ascending,
+        Descending
+    }
+}

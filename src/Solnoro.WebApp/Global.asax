@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Solnoro.WebApp.MvcApplication" Language="C#" %>

@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Net.Http;
+using System.Security.Principal;
+using System.Text;
+using System.Threading;
+using System.Web.Http;
+using System.Web.Mvc;
+using System.Web.Routing;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
+using System.Web.Http.Hosting;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Solnoro.Framework.Data;
+using Solnoro.WebApp;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Solnoro.Tests
+{
+    /// <summary>
+    /// The site, started by the program's own start code, with an empty store for each test;
+    /// Web API requests go through an in-memory server on the same configuration.
+    /// </summary>
+    public abstract class Site
+    {
+        private static readonly Lazy<HttpServer> Server = new Lazy<HttpServer>(() =>
+        {
+            // Mono's System.Web reads Web.config from the application path: make the test folder, which holds the
+            // site's Web.config, that path.
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            var hostedKey = typeof(System.Web.Hosting.ApplicationHost).GetField("MonoHostedDataKey", BindingFlags.NonPublic | BindingFlags.Static);
+            AppDomain.CurrentDomain.SetData((string)hostedKey.GetValue(null), "yes");
+            SolnoroStart.Start();
+            // Outside ASP.NET, AreaRegistration.RegisterAllAreas finds no assemblies: register the areas as it would.
+            foreach (var type in typeof(SolnoroStart).Assembly.GetTypes().Where(x => typeof(AreaRegistration).IsAssignableFrom(x)))
+            {
+                var area = (AreaRegistration)Activator.CreateInstance(type);
+                area.RegisterArea(new AreaRegistrationContext(area.AreaName, RouteTable.Routes));
+            }
+            var config = GlobalConfiguration.Configuration;
+            // ... and Web API's web host finds the controllers through ASP.NET's build manager: look in the loaded assemblies.
+            config.Services.Replace(typeof(IAssembliesResolver), new DefaultAssembliesResolver());
+            config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver());
+            return new HttpServer(config, new HttpControllerDispatcher(config));
+        });
+
+        protected Site()
+        {
+            System.Web.HttpContext.Current = null;
+            var appData = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data");
+            if (Directory.Exists(appData))
+                Directory.Delete(appData, true);
+            Server.Value.ToString();
+            new SessionBuilder().CreateDatabase();
+        }
+
+        protected static T Service<T>()
+        {
+            return (T)DependencyResolver.Current.GetService(typeof(T));
+        }
+
+        protected static IPrincipal As(string name, params string[] roles)
+        {
+            return new GenericPrincipal(new GenericIdentity(name), roles);
+        }
+
+        protected static IPrincipal Admin
+        {
+            get { return As("admin@mail.example", "Administrators"); }
+        }
+
+        protected static HttpResponseMessage Send(HttpMethod method, string url, IPrincipal user, object body = null)
+        {
+            var request = new HttpRequestMessage(method, "http://localhost/" + url);
+            if (body != null)
+                request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+            user = user ?? new GenericPrincipal(new GenericIdentity(""), new string[0]);
+            request.SetRequestContext(new HttpRequestContext { Principal = user });
+            Thread.CurrentPrincipal = user;
+            // Outside IIS the hosted route collection has no virtual path root: route with the program's own route and "/".
+            request.SetRouteData(GlobalConfiguration.Configuration.Routes["SolnoroApi"].GetRouteData("/", request));
+            using (var client = new HttpClient(Server.Value, false))
+                return client.SendAsync(request).Result;
+        }
+
+        protected static JToken Get(string url, IPrincipal user = null)
+        {
+            return Read(Send(HttpMethod.Get, url, user));
+        }
+
+        protected static JToken Post(string url, object body, IPrincipal user = null)
+        {
+            return Read(Send(HttpMethod.Post, url, user, body));
+        }
+
+        private static JToken Read(HttpResponseMessage response)
+        {
+            var text = response.Content == null ? "" : response.Content.ReadAsStringAsync().Result;
+            Assert.True(response.IsSuccessStatusCode, response.StatusCode + ": " + text);
+            return text.Length == 0 ? null : JToken.Parse(text);
+        }
+    }
+}
