@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Security.Principal;
 using System.Text;
 using System.Threading;
+using System.Web;
 using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -52,7 +53,7 @@ namespace Solnoro.Tests
 
         protected Site()
         {
-            System.Web.HttpContext.Current = null;
+            HttpContext.Current = null;
             var appData = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data");
             if (Directory.Exists(appData))
                 Directory.Delete(appData, true);
@@ -63,6 +64,20 @@ namespace Solnoro.Tests
         protected static T Service<T>()
         {
             return (T)DependencyResolver.Current.GetService(typeof(T));
+        }
+
+        /// <summary>
+        /// An MVC controller built by the program's resolver, in a request of that user.
+        /// </summary>
+        protected static T Controller<T>(string userName = "") where T : System.Web.Mvc.Controller
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/solnoro/", ""), new HttpResponse(new StringWriter()));
+            HttpContext.Current.User = As(userName);
+            var controller = (T)DependencyResolver.Current.GetService(typeof(T));
+            var context = new RequestContext(new HttpContextWrapper(HttpContext.Current), new RouteData());
+            controller.ControllerContext = new ControllerContext(context, controller);
+            controller.Url = new UrlHelper(context);
+            return controller;
         }
 
         protected static IPrincipal As(string name, params string[] roles)
@@ -104,6 +119,32 @@ namespace Solnoro.Tests
             var text = response.Content == null ? "" : response.Content.ReadAsStringAsync().Result;
             Assert.True(response.IsSuccessStatusCode, response.StatusCode + ": " + text);
             return text.Length == 0 ? null : JToken.Parse(text);
+        }
+    }
+
+    /// <summary>
+    /// A file posted with a form.
+    /// </summary>
+    public class PostedFile : HttpPostedFileBase
+    {
+        private readonly byte[] _content;
+        private readonly string _fileName;
+
+        public PostedFile(string fileName, byte[] content)
+        {
+            _fileName = fileName;
+            _content = content;
+        }
+
+        public override string FileName { get { return _fileName; } }
+
+        public override int ContentLength { get { return _content.Length; } }
+
+        public override Stream InputStream { get { return new MemoryStream(_content); } }
+
+        public override void SaveAs(string filename)
+        {
+            File.WriteAllBytes(filename, _content);
         }
     }
 }

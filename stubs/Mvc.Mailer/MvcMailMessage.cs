@@ -1,7 +1,11 @@
 // Stand-in for MvcMailer's Mvc.Mailer.MvcMailMessage, which no registry serves: Send() renders the body from
 // Views/<mailer>/<ViewName>.cshtml when a request is running and the view exists, and sends through SmtpClient.
+using System;
+using System.Configuration;
 using System.IO;
+using System.Net.Configuration;
 using System.Net.Mail;
+using System.Text;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -23,14 +27,21 @@ namespace Mvc.Mailer
 
             using (var client = new SmtpClient())
             {
-                var pickup = client.PickupDirectoryLocation;
-                if (client.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory && pickup != null && pickup.StartsWith("~/"))
+                // A pickup folder under the site ("~/...") is mapped here: SmtpClient takes only absolute folders.
+                var smtp = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
                 {
-                    client.PickupDirectoryLocation = HttpRuntime.AppDomainAppPath != null
-                        ? Path.Combine(HttpRuntime.AppDomainAppPath, pickup.Substring(2))
-                        : Path.GetFullPath(pickup.Substring(2));
+                    var pickup = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation;
+                    client.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                    client.PickupDirectoryLocation = pickup.StartsWith("~/")
+                        ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pickup.Substring(2))
+                        : pickup;
                     Directory.CreateDirectory(client.PickupDirectoryLocation);
+                    if (From == null)
+                        From = new MailAddress(smtp.From);
                 }
+                Body = Body ?? string.Empty;
+                BodyEncoding = BodyEncoding ?? Encoding.UTF8;
                 client.Send(this);
             }
         }

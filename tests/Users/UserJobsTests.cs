@@ -26,22 +26,11 @@ namespace Solnoro.Tests.Users
             return user;
         }
 
-        private static T Controller<T>(string userName) where T : Controller
-        {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/solnoro/", ""), new HttpResponse(new StringWriter()));
-            HttpContext.Current.User = As(userName);
-            var controller = (T)DependencyResolver.Current.GetService(typeof(T));
-            var context = new RequestContext(new HttpContextWrapper(HttpContext.Current), new RouteData());
-            controller.ControllerContext = new ControllerContext(context, controller);
-            controller.Url = new UrlHelper(context);
-            return controller;
-        }
-
         [Fact]
         public void Sign_in_with_an_existing_account_sets_the_cookie_and_goes_to_the_shell()
         {
             WebSecurity.CreateAccount("ana@mail.example", "secret1");
-            var controller = Controller<AccountController>("");
+            var controller = Controller<AccountController>();
 
             var result = controller.Login(new LoginModel { Email = "ana@mail.example", Password = "secret1" }, null);
 
@@ -53,7 +42,7 @@ namespace Solnoro.Tests.Users
         public void Sign_in_with_a_wrong_password_shows_the_form_again_with_an_error()
         {
             WebSecurity.CreateAccount("ana@mail.example", "secret1");
-            var controller = Controller<AccountController>("");
+            var controller = Controller<AccountController>();
 
             var result = controller.Login(new LoginModel { Email = "ana@mail.example", Password = "wrong" }, "/solnoro/home");
 

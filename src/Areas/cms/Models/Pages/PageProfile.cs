@@ -6,19 +6,19 @@ namespace Solnoro.WebApp.Areas.cms.Models.Pages
 {
     public class PageProfile : Profile
     {
-        protected override void Configure()
+        public PageProfile()
         {
-            Mapper.CreateMap<Page, PageModel>();
+            CreateMap<Page, PageModel>();
 
-            Mapper.CreateMap<Page, PageListModel>()
+            CreateMap<Page, PageListModel>()
                .ForMember(x => x.IsRoot, o => o.MapFrom(x => x.SiteInfo.Root == x));
 
-            Mapper.CreateMap<Page, PageSimpleModel>();
+            CreateMap<Page, PageSimpleModel>();
 
-            Mapper.CreateMap<PageQueryInput, PageQuery>().ConstructUsing(x => PageQuery.Default);
+            CreateMap<PageQueryInput, PageQuery>().ConstructUsing(x => PageQuery.Default);
 
-            Mapper.CreateMap<PageTemplate, TemplateModel>();
-            Mapper.CreateMap<PageTemplate, TemplateSimpleModel>();
+            CreateMap<PageTemplate, TemplateModel>();
+            CreateMap<PageTemplate, TemplateSimpleModel>();
         }
     }
 }

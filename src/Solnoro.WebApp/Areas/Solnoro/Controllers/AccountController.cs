@@ -14,6 +14,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
         }
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult Login(LoginModel model, string returnUrl)
         {
             if (ModelState.IsValid && WebSecurity.Login(model.Email, model.Password, model.RememberMe))

@@ -12,15 +12,15 @@ namespace Solnoro.WebApp.Areas.cms.Models.GenericContents
     }
     public class ContentProfile : AutoMapper.Profile
     {
-        protected override void Configure()
+        public ContentProfile()
         {
-            AutoMapper.Mapper.CreateMap<global::Solnoro.Cms.GenericContent.GenericContent, ContentModel>()
+            CreateMap<global::Solnoro.Cms.GenericContent.GenericContent, ContentModel>()
                 .ForMember(x => x.PageID, x => x.MapFrom(x1 => x1.Page.ID));
 
             CreateMap<ContentQueryInput, global::Solnoro.Cms.GenericContent.Core.GenericContentQuery>()
                     .ConstructUsing(x => global::Solnoro.Cms.GenericContent.Core.GenericContentQuery.Default);
 
-            AutoMapper.Mapper.CreateMap<global::Solnoro.Cms.GenericContent.GenericContent, ContentListModel>()
+            CreateMap<global::Solnoro.Cms.GenericContent.GenericContent, ContentListModel>()
                 .ForMember(x => x.PageID, x => x.MapFrom(x1 => x1.Page.ID));
 
         }

@@ -7,29 +7,29 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Pages
 {
     public class PageProfile : Profile
     {
-        protected override void Configure()
+        public PageProfile()
         {
-            Mapper.CreateMap<Page, PageModel>();
+            CreateMap<Page, PageModel>();
 
-            Mapper.CreateMap<Page, PageListModel>()
+            CreateMap<Page, PageListModel>()
                 .ForMember(x => x.IsRoot, o => o.MapFrom(x => x.SiteInfo.Root == x));
 
-            Mapper.CreateMap<Page, PageSimpleModel>();
+            CreateMap<Page, PageSimpleModel>();
 
-            Mapper.CreateMap<PageCreateInput, Page>()
+            CreateMap<PageCreateInput, Page>()
                 .ForMember(x => x.Status, o => o.MapFrom(x => x.Status))
                 .ForMember(x=>x.PageType, o=>o.MapFrom(x=>x.PageType));
-            Mapper.CreateMap<Page, PageCreateInput>();
+            CreateMap<Page, PageCreateInput>();
 
-            Mapper.CreateMap<Page, PageEditInput>()
+            CreateMap<Page, PageEditInput>()
                 .ForMember(x => x.Status, o => o.MapFrom(x => x.Status.Value));
-            Mapper.CreateMap<PageEditInput, Page>()
+            CreateMap<PageEditInput, Page>()
                 .ForMember(x => x.PageType, o => o.MapFrom(x => x.PageType))
                 .ForMember(x => x.Status, o => o.MapFrom(x => x.Status));
 
-            Mapper.CreateMap<PageQueryInput, PageQuery>().ConstructUsing(x => PageQuery.Default);
-            Mapper.CreateMap<PageTemplate, TemplateModel>();
-            Mapper.CreateMap<PageTemplate, TemplateSimpleModel>();
+            CreateMap<PageQueryInput, PageQuery>().ConstructUsing(x => PageQuery.Default);
+            CreateMap<PageTemplate, TemplateModel>();
+            CreateMap<PageTemplate, TemplateSimpleModel>();
         }
     }
 }

@@ -11,18 +11,18 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.GenericContents
 {
 	public class ContentProfile : Profile
 	{
-		protected override void Configure()
+		public ContentProfile()
 		{
-			Mapper.CreateMap<GenericContent, ContentModel>()
+			CreateMap<GenericContent, ContentModel>()
 				.ForMember(x => x.PageID, o => o.MapFrom(x => x.Page.ID));
 
-			Mapper.CreateMap<ContentCreateInput, GenericContent>();
-			Mapper.CreateMap<ContentEditInput, GenericContent>();
+			CreateMap<ContentCreateInput, GenericContent>();
+			CreateMap<ContentEditInput, GenericContent>();
 			
 			CreateMap<ContentQueryInput, GenericContentQuery>()
 			.ConstructUsing(x => GenericContentQuery.Default);
 
-			Mapper.CreateMap<GenericContent, ContentListModel>()
+			CreateMap<GenericContent, ContentListModel>()
 				.ForMember(x => x.PageID, o => o.MapFrom(x => x.Page.ID));
 		}
 	}
