@@ -34,18 +34,18 @@ namespace Solnoro.WebApp.Areas.cms.Models.Classifications
 
     public class ClassificationProfile : Profile
     {
-        protected override void Configure()
+        public ClassificationProfile()
         {
-            Mapper.CreateMap<Classification, ClassificationListModel>()
+            CreateMap<Classification, ClassificationListModel>()
                 .ForMember(x => x.Labels, x => x.MapFrom(o => o.Labels.Where(y => y.Parent == null)));
 
-            Mapper.CreateMap<Classification, ClassificationSimpleModel>();
+            CreateMap<Classification, ClassificationSimpleModel>();
 
-            Mapper.CreateMap<Classification, ClassificationModel>()
+            CreateMap<Classification, ClassificationModel>()
                 .ForMember(x => x.Labels, x => x.MapFrom(o => o.Labels.Where(y => y.Parent == null)))
                 .ForMember(x => x.Type, o => o.Ignore());
 
-            Mapper.CreateMap<ClassificationQueryInput, ClassificationQuery>()
+            CreateMap<ClassificationQueryInput, ClassificationQuery>()
                 .ConstructUsing(x => ClassificationQuery.Default);
         }
     }

@@ -14,27 +14,28 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Classifications
         {
             this._classificationService = classificationService;
             this._labelService = labelService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
-            Mapper.CreateMap<Label, LabelModel>();
+            CreateMap<Label, LabelModel>();
 
-            Mapper.CreateMap<Label, LabelListModel>();
+            CreateMap<Label, LabelListModel>();
 
-            Mapper.CreateMap<Label, LabelSimpleModel>();
+            CreateMap<Label, LabelSimpleModel>();
 
-            Mapper.CreateMap<LabelCreateInput, Label>()
+            CreateMap<LabelCreateInput, Label>()
                 .ForMember(x => x.Parent, y => y.MapFrom(x => x.ParentID == null ? null : _labelService.GetById(x.ParentID)))
-                .ForMember(x => x.Classification, y => y.ResolveUsing(o => this._classificationService.GetById(o.ClassificationID)));
+                .ForMember(x => x.Classification, y => y.MapFrom(o => this._classificationService.GetById(o.ClassificationID)));
 
-            Mapper.CreateMap<Label, LabelEditInput>();
-            Mapper.CreateMap<LabelEditInput, Label>();
+            CreateMap<Label, LabelEditInput>();
+            CreateMap<LabelEditInput, Label>();
 
-            Mapper.CreateMap<LabelQueryInput, LabelQuery>()
+            CreateMap<LabelQueryInput, LabelQuery>()
                 .ConstructUsing(x => LabelQuery.Default);
 
-            Mapper.CreateMap<Label, LabelSimpleListModel>().ForMember(x=>x.Classification,o=>o.MapFrom(x=>x.Classification.Alias));
+            CreateMap<Label, LabelSimpleListModel>().ForMember(x=>x.Classification,o=>o.MapFrom(x=>x.Classification.Alias));
         }
     }
 }

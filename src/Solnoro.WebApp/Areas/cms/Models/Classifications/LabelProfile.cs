@@ -13,20 +13,21 @@ namespace Solnoro.WebApp.Areas.cms.Models.Classifications
         {
             _classificationService = classificationService;
             _labelService = labelService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
-            Mapper.CreateMap<Label, LabelModel>();
+            CreateMap<Label, LabelModel>();
 
-            Mapper.CreateMap<Label, LabelListModel>();
+            CreateMap<Label, LabelListModel>();
 
-            Mapper.CreateMap<Label, LabelSimpleModel>();
+            CreateMap<Label, LabelSimpleModel>();
 
-            Mapper.CreateMap<LabelQueryInput, LabelQuery>()
+            CreateMap<LabelQueryInput, LabelQuery>()
                 .ConstructUsing(x => LabelQuery.Default);
 
-            Mapper.CreateMap<Label, LabelSimpleListModel>()
+            CreateMap<Label, LabelSimpleListModel>()
                 .ForMember(x => x.Classification, o => o.MapFrom(x => x.Classification.Alias));
         }
     }
