@@ -71,7 +71,7 @@ namespace Solnoro.Tests
         /// </summary>
         protected static T Controller<T>(string userName = "") where T : System.Web.Mvc.Controller
         {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/solnoro/", ""), new HttpResponse(new StringWriter()));
+            HttpContext.Current = new HttpContext(new WorkerRequest());
             HttpContext.Current.User = As(userName);
             var controller = (T)DependencyResolver.Current.GetService(typeof(T));
             var context = new RequestContext(new HttpContextWrapper(HttpContext.Current), new RouteData());
@@ -119,6 +119,22 @@ namespace Solnoro.Tests
             var text = response.Content == null ? "" : response.Content.ReadAsStringAsync().Result;
             Assert.True(response.IsSuccessStatusCode, response.StatusCode + ": " + text);
             return text.Length == 0 ? null : JToken.Parse(text);
+        }
+    }
+
+    /// <summary>
+    /// A request to the site in the test folder.
+    /// </summary>
+    public class WorkerRequest : System.Web.Hosting.SimpleWorkerRequest
+    {
+        public WorkerRequest()
+            : base("/", AppDomain.CurrentDomain.BaseDirectory, "solnoro", "", new StringWriter())
+        {
+        }
+
+        public override string MapPath(string path)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('~', '/'));
         }
     }
 

@@ -24,6 +24,7 @@ namespace Solnoro.Framework.Data
 
         private readonly string _path;
         private readonly Dictionary<string, List<Entity>> _sets;
+        private readonly Dictionary<Type, Entity> _unsaved = new Dictionary<Type, Entity>();
 
         private DataStore(string path, Dictionary<string, List<Entity>> sets)
         {
@@ -78,16 +79,19 @@ namespace Solnoro.Framework.Data
         }
 
         /// <summary>
-        /// Gets the one entity of that type, adding a new one (not yet saved) when there is none.
+        /// Gets the one entity of that type; while none is saved, the same new one, kept until it is saved.
         /// </summary>
         public T Single<T>() where T : Entity, new()
         {
             lock (Sync)
             {
                 var set = Set(typeof(T));
-                if (set.Count == 0)
-                    set.Add(new T { ID = Guid.NewGuid() });
-                return (T)set[0];
+                if (set.Count > 0)
+                    return (T)set[0];
+                Entity entity;
+                if (!_unsaved.TryGetValue(typeof(T), out entity))
+                    _unsaved[typeof(T)] = entity = new T();
+                return (T)entity;
             }
         }
 
@@ -97,6 +101,7 @@ namespace Solnoro.Framework.Data
             {
                 if (entity.ID == Guid.Empty)
                     entity.ID = Guid.NewGuid();
+                _unsaved.Remove(entity.GetType());
                 var set = Set(entity.GetType());
                 var index = set.FindIndex(x => x.ID == entity.ID);
                 if (index < 0)

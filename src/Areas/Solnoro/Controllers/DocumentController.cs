@@ -6,6 +6,7 @@ using System.Web.Mvc;
 using Solnoro.Cms.Classifications.Core;
 using Solnoro.Cms.Media.Core;
 using Solnoro.Cms.Media.Documents;
+using Solnoro.Framework.Extensions;
 using Solnoro.Framework.IO;
 using Solnoro.WebApp.Areas.Solnoro.Models.Documents;
 using Solnoro.WebApp.Areas.Solnoro.Models.Validation;

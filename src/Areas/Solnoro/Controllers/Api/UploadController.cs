@@ -7,6 +7,7 @@ using System.Web.Http;
 using AutoMapper;
 using Solnoro.Cms.Media.Core;
 using Solnoro.Cms.Web.Http;
+using Solnoro.Framework.Extensions;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
 {

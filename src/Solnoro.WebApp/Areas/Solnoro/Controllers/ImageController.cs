@@ -11,6 +11,7 @@ using Solnoro.Cms.Media;
 using Solnoro.Cms.Media.Core;
 using Solnoro.Cms.Media.Images;
 using Solnoro.Cms.Users.Core;
+using Solnoro.Framework.Extensions;
 using Solnoro.Framework.IO;
 using Solnoro.WebApp.Areas.Solnoro.Models.Images;
 using Solnoro.WebApp.Areas.Solnoro.Models.Users;

@@ -8,6 +8,7 @@ using Solnoro.Cms.Media;
 using Solnoro.Cms.Media.Core;
 using Solnoro.Cms.Media.Video;
 using Solnoro.Cms.Users.Core;
+using Solnoro.Framework.Extensions;
 using Solnoro.Framework.IO;
 using Solnoro.WebApp.Areas.Solnoro.Models.Videos;
 using Solnoro.WebApp.Areas.Solnoro.Models.Validation;

@@ -81,6 +81,21 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [ModelValidationFilter]
         [Authorize(Roles = "Administrator,Administrators")]
         [HttpPost]
+        public HttpResponseMessage Create(LibraryCreateInput input)
+        {
+            var library = new Library
+            {
+                Title = input.Title,
+                Type = Enumeration.FromDisplayName<MediaType>(input.Type),
+                LibraryType = input.LibraryTypeID.HasValue ? _librarytypeService.GetById(input.LibraryTypeID.Value) : null
+            };
+            _libraryService.Save(library);
+            return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Library, LibraryModel>(library));
+        }
+
+        [ModelValidationFilter]
+        [Authorize(Roles = "Administrator,Administrators")]
+        [HttpPost]
         public HttpResponseMessage CreateType(LibraryTypeCreateModel input)
         {
             var lib = new LibraryType

@@ -15,7 +15,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Images
         /// <summary>
         /// Configures this Profile.
         /// </summary>
-        protected override void Configure()
+        public ImageProfile()
         {
             
             CreateMap<ImageItem, ImageListModel>();

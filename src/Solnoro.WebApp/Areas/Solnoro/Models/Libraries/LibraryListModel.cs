@@ -26,13 +26,13 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Libraries
 
     public class LibraryProfile : Profile
     {
-        protected override void Configure()
+        public LibraryProfile()
         {
-            Mapper.CreateMap<Library, LibraryListModel>();
+            CreateMap<Library, LibraryListModel>();
             CreateMap<LibraryCreateInput, Library>();
             CreateMap<LibraryEditInput, Library>();
             
-            Mapper.CreateMap<Library, LibraryModel>().ForMember(x => x.Radnici,
+            CreateMap<Library, LibraryModel>().ForMember(x => x.Radnici,
                 o => o.MapFrom(x => x.Radnici.Split(',')));
         }
     }

@@ -6,13 +6,13 @@ namespace Solnoro.WebApp.Areas.cms.Models.Libraries
 {
     public class GLibraryProfile : AutoMapper.Profile
     {
-        protected override void Configure()
+        public GLibraryProfile()
         {
-            AutoMapper.Mapper.CreateMap<LibraryTypeQueryInput, global::Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery>()
+            CreateMap<LibraryTypeQueryInput, global::Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery>()
                 .ConstructUsing(x => global::Solnoro.Cms.Modules.Media.Core.LibraryTypeQuery.Default);
 
-            AutoMapper.Mapper.CreateMap<LibraryType, LibraryTypeListModel>();
-            AutoMapper.Mapper.CreateMap<LibraryType, LibraryTypeModel>();
+            CreateMap<LibraryType, LibraryTypeListModel>();
+            CreateMap<LibraryType, LibraryTypeModel>();
         }
     }
 }

@@ -6,12 +6,12 @@ namespace Solnoro.WebApp.Areas.cms.Models.Libraries
 {
     public class LibraryProfile : AutoMapper.Profile
     {
-        protected override void Configure()
+        public LibraryProfile()
         {
-            AutoMapper.Mapper.CreateMap<Library, LibraryListModel>();
-            AutoMapper.Mapper.CreateMap<Library, LibraryModel>();
+            CreateMap<Library, LibraryListModel>();
+            CreateMap<Library, LibraryModel>();
 
-            AutoMapper.Mapper.CreateMap<Library, LibraryModel>()
+            CreateMap<Library, LibraryModel>()
                 .ForMember(x => x.Radnici, x => x.MapFrom(x1 => x1.Radnici.Split(',')));
         }
     }

@@ -13,6 +13,7 @@ using Solnoro.WebApp.Areas.Solnoro.Models.Polls;
 using Solnoro.Cms.Modules.Polls.Domain;
 using Solnoro.Cms.Modules.Polls.Queries;
 using Solnoro.Cms.Web.Http;
+using Solnoro.Framework.Extensions;
 using Solnoro.WebApp.Areas.Solnoro.Filters;
 using Solnoro.WebApp.Areas.Solnoro.Models;
 using Solnoro.Cms.Users.Core;

@@ -6,14 +6,14 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Libraries
 {
 	public class GLibraryProfile : Profile
 	{
-		protected override void Configure()
+		public GLibraryProfile()
 		{
-			Mapper.CreateMap<LibraryTypeQueryInput, LibraryTypeQuery>()
+			CreateMap<LibraryTypeQueryInput, LibraryTypeQuery>()
 			.ConstructUsing(x => LibraryTypeQuery.Default);
 
-			Mapper.CreateMap<global::Solnoro.Cms.Media.LibraryType, LibraryTypeListModel>();
+			CreateMap<global::Solnoro.Cms.Media.LibraryType, LibraryTypeListModel>();
 
-			Mapper.CreateMap<global::Solnoro.Cms.Media.LibraryType, LibraryTypeModel>();
+			CreateMap<global::Solnoro.Cms.Media.LibraryType, LibraryTypeModel>();
 		}
 	}
 }
