@@ -95,6 +95,11 @@ namespace Solnoro.Tests
             var request = new HttpRequestMessage(method, "http://localhost/" + url);
             if (body != null)
                 request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+            return Send(request, user);
+        }
+
+        protected static HttpResponseMessage Send(HttpRequestMessage request, IPrincipal user = null)
+        {
             user = user ?? new GenericPrincipal(new GenericIdentity(""), new string[0]);
             request.SetRequestContext(new HttpRequestContext { Principal = user });
             Thread.CurrentPrincipal = user;

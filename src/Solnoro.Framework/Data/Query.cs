@@ -30,13 +30,19 @@ namespace Solnoro.Framework.Data
         }
 
         /// <summary>
-        /// Sorts the items as the query asks, records their number in its paging and returns the page asked for.
+        /// Sorts the items as the query asks (after the order they already have, if any), records their number
+        /// in its paging and returns the page asked for.
         /// </summary>
         public static IEnumerable<T> Page<T>(this IEnumerable<T> items, Query query)
         {
             var sorting = query.Sorting;
             var property = sorting == null || string.IsNullOrEmpty(sorting.SortBy) ? null : typeof(T).GetProperty(sorting.SortBy);
-            if (property != null)
+            var ordered = items as IOrderedEnumerable<T>;
+            if (property != null && ordered != null)
+                items = sorting.SortOrder == SortOrder.Descending
+                    ? ordered.ThenByDescending(x => property.GetValue(x, null))
+                    : ordered.ThenBy(x => property.GetValue(x, null));
+            else if (property != null)
                 items = sorting.SortOrder == SortOrder.Descending
                     ? items.OrderByDescending(x => property.GetValue(x, null))
                     : items.OrderBy(x => property.GetValue(x, null));

@@ -8,18 +8,19 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Documents {
 
         public DocumentProfile(LibraryService libraryService) {
             _libraryService = libraryService;
+            Configure();
         }
 
-        protected override void Configure() {
-            Mapper.CreateMap<DocumentItem, DocumentListModel>()
+        private void Configure() {
+            CreateMap<DocumentItem, DocumentListModel>()
                 .ForMember(x => x.LibraryID, o => o.MapFrom(x => x.Library.ID));
-            Mapper.CreateMap<DocumentItem, DocumentModel>();
+            CreateMap<DocumentItem, DocumentModel>();
             
-            Mapper.CreateMap<DocumentQueryInput, DocumentQuery>().ConstructUsing(x => DocumentQuery.Default);
-            Mapper.CreateMap<DocumentsSettings, DocumentSettingsModel>();
-            Mapper.CreateMap<DocumentSettingsInput, DocumentsSettings>();
+            CreateMap<DocumentQueryInput, DocumentQuery>().ConstructUsing(x => DocumentQuery.Default);
+            CreateMap<DocumentsSettings, DocumentSettingsModel>();
+            CreateMap<DocumentSettingsInput, DocumentsSettings>();
 
-            Mapper.CreateMap<DocumentEditModel, DocumentItem>().ForMember(x => x.Labels, o => o.Ignore());
+            CreateMap<DocumentEditModel, DocumentItem>().ForMember(x => x.Labels, o => o.Ignore());
         }
     }
 }

@@ -147,7 +147,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
       List<ErrorModel> errors = new List<ErrorModel>();
       if (model.File != null)
       if (model.File.ContentLength > _service.Settings.MaxAllowedSize)
-        ModelState.AddModelError("MaxSize", "The image must be less than 3MB");
+        errors.Add(new ErrorModel { Key = "MaxSize", Value = "The image must be less than 3MB" });
       var allowedExtenstions = _service.Settings.AllowedExtensions.Split(',');
 
       if (errors.Count == 0)

@@ -29,7 +29,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             if (!Request.Content.IsMimeMultipartContent())
                 throw new HttpResponseException(HttpStatusCode.UnsupportedMediaType);
 
-            var root = "D:\\Apps\\Solnoro5\\src\\Solnoro.WebApp\\_content\\";
+            var root = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_content");
             var provider = new CmsMultipartFormDataStreamProvider(root);
             var task = Request.Content.ReadAsMultipartAsync(provider)
                 .ContinueWith(t =>

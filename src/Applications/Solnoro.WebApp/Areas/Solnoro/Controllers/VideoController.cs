@@ -108,7 +108,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
         {
             var errorList = new List<ErrorModel>();
             if (model.File != null && model.File.ContentLength > _videoService.Settings.MaxAllowedSize)
-                ModelState.AddModelError("MaxSize", "The video must be less than 3MB");
+                errorList.Add(new ErrorModel { Key = "MaxSize", Value = "The video must be less than 3MB" });
 
             string[] allowedExtensions = _videoService.Settings.AllowedExtensions.Split(',');
 

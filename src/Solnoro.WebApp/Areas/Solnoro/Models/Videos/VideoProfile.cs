@@ -8,16 +8,16 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Videos
 {
     public class VideoProfile : Profile
     {
-        protected override void Configure()
+        public VideoProfile()
         {
-            Mapper.CreateMap<VideoItem, VideoListModel>();
-            Mapper.CreateMap<VideoItem, VideoModel>();
-            Mapper.CreateMap<VideoEditModel, VideoItem>()
+            CreateMap<VideoItem, VideoListModel>();
+            CreateMap<VideoItem, VideoModel>();
+            CreateMap<VideoEditModel, VideoItem>()
                 .ForMember(x => x.Labels, o => o.Ignore());
-            Mapper.CreateMap<VideoSettingsInput, VideoSettings>();
-            Mapper.CreateMap<VideoSettings, VideoSettingsModel>();
-            Mapper.CreateMap<VideoCreateModel, VideoItem>();
-            Mapper.CreateMap<VideoQueryInput, VideoQuery>().ConstructUsing(x => VideoQuery.Default);
+            CreateMap<VideoSettingsInput, VideoSettings>();
+            CreateMap<VideoSettings, VideoSettingsModel>();
+            CreateMap<VideoCreateModel, VideoItem>();
+            CreateMap<VideoQueryInput, VideoQuery>().ConstructUsing(x => VideoQuery.Default);
         }
     }
 }

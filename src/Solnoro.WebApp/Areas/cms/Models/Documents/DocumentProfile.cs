@@ -11,20 +11,21 @@ namespace Solnoro.WebApp.Areas.cms.Models.Documents
         public DocumentProfile(LibraryService libraryService)
         {
             _libraryService = libraryService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
-            Mapper.CreateMap<DocumentItem, DocumentListModel>()
+            CreateMap<DocumentItem, DocumentListModel>()
                 .ForMember(x => x.LibraryID, o => o.MapFrom(x => x.Library.ID));
 
-            Mapper.CreateMap<DocumentItem, DocumentModel>();
+            CreateMap<DocumentItem, DocumentModel>();
 
-            Mapper.CreateMap<DocumentQueryInput, DocumentQuery>()
+            CreateMap<DocumentQueryInput, DocumentQuery>()
                 .ConstructUsing(x => DocumentQuery.Default);
 
-            Mapper.CreateMap<DocumentsSettings, DocumentSettingsModel>();
-            Mapper.CreateMap<DocumentSettingsInput, DocumentsSettings>();
+            CreateMap<DocumentsSettings, DocumentSettingsModel>();
+            CreateMap<DocumentSettingsInput, DocumentsSettings>();
         }
     }
 }

@@ -5,12 +5,12 @@ namespace Solnoro.WebApp.Areas.cms.Models.Videos
 {
     public class VideoProfile : Profile
     {
-        protected override void Configure()
+        public VideoProfile()
         {
-            Mapper.CreateMap<VideoItem, VideoListModel>();
-            Mapper.CreateMap<VideoItem, VideoModel>();
+            CreateMap<VideoItem, VideoListModel>();
+            CreateMap<VideoItem, VideoModel>();
 
-            Mapper.CreateMap<VideoQueryInput, VideoQuery>()
+            CreateMap<VideoQueryInput, VideoQuery>()
                   .ConstructUsing(x => VideoQuery.Default);
         }
     }
