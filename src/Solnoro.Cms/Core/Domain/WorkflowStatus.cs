@@ -1,3 +1,4 @@
+using System.Linq;
 using Solnoro.Framework;
 
 namespace Solnoro.Cms.Core.Domain
@@ -13,6 +14,14 @@ namespace Solnoro.Cms.Core.Domain
         private WorkflowStatus(int value, string displayName)
             : base(value, displayName)
         {
+        }
+
+        /// <summary>
+        /// Gets the status with that value, or none for a value that no status has (a status left out of an input).
+        /// </summary>
+        public static implicit operator WorkflowStatus(int value)
+        {
+            return GetAll<WorkflowStatus>().FirstOrDefault(x => x.Value == value);
         }
     }
 }

@@ -9,22 +9,25 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Polls {
 
         public PollAnswerProfile(PollService pollService) {
             _pollService = pollService;
+            Configure();
         }
 
-        protected override void Configure() {
+        private void Configure() {
 
-            Mapper.CreateMap<PollAnswer, PollAnswerModel>();
+            CreateMap<PollAnswer, PollAnswerModel>();
 
-            Mapper.CreateMap<PollAnswer, PollAnswerListModel>()
+            CreateMap<PollAnswer, PollAnswerListModel>()
                 .ForMember(x => x.QuestionID, o => o.MapFrom(v => v.Question.ID));
 
-            Mapper.CreateMap<PollAnswerCreateModel, PollAnswer>();
+            CreateMap<PollAnswerCreateModel, PollAnswer>();
 
-            Mapper.CreateMap<PollAnswer, PollAnswerEditModel>();
+            CreateMap<PollAnswer, PollAnswerEditModel>();
 
-            Mapper.CreateMap<PollAnswerEditModel, PollAnswer>();
+            CreateMap<PollAnswerEditModel, PollAnswer>();
 
-            Mapper.CreateMap<PollAnswerQuery, PollQuery>()
+            CreateMap<PollAnswerVote, PollAnswerVoteListModel>();
+
+            CreateMap<PollAnswerQuery, PollQuery>()
                 .ConstructUsing((PollAnswerQuery x) => PollQuery.Default);
         }
     }

@@ -20,6 +20,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Karte
         public KartaProfile(KartaService KartaService)
         {
             _KartaService = KartaService;
+            Configure();
         }
 
         #endregion
@@ -28,7 +29,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Karte
 
 
 
-        protected override void Configure()
+        private void Configure()
         {
             CreateMap<Karta, KartaListModel>();
             CreateMap<Karta, KartaModel>();

@@ -13,16 +13,17 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Polls
         public PollProfile(PollService pollService)
         {
             _pollService = pollService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
             CreateMap<Poll, PollListModel>();
             CreateMap<Poll, PollModel>();
 
             CreateMap<PollCreateModel, Poll>();
             CreateMap<PollQuestion, PollQuestionListModel>().ForMember(x => x.PollID, opt => opt.MapFrom(x => x.Poll.ID));
-            CreateMap<PollCreateModel, Poll>().ForMember(x => x.Status, opt => opt.ResolveUsing(x => x.Status));
+            CreateMap<PollCreateModel, Poll>().ForMember(x => x.Status, opt => opt.MapFrom(x => x.Status));
             CreateMap<PollQuestionEditModel, PollQuestion>();
             CreateMap<PollAnswerVoteCreateModel, PollAnswerVote>();
            

@@ -9,9 +9,10 @@ namespace Solnoro.WebApp.Areas.cms.Models.Karte
         public KartaProfile(global::Solnoro.Cms.Modules.Karte.Core.KartaService KartaService)
         {
             this._KartaService = KartaService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
             CreateMap<global::Solnoro.Cms.Modules.Karte.Karta, KartaListModel>();
             CreateMap<global::Solnoro.Cms.Modules.Karte.Karta, KartaModel>();

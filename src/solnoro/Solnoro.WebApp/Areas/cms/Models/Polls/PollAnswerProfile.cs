@@ -14,8 +14,9 @@ namespace Solnoro.WebApp.Areas.cms.Models.Polls
         public PollAnswerProfile(PollService pollService)
         {
             _pollService = pollService;
+            Configure();
         }
-        protected override void Configure()
+        private void Configure()
         {
             this.CreateMap<PollAnswer, PollAnswerModel>();
             this.CreateMap<PollAnswer, PollAnswerListModel>()

@@ -14,8 +14,9 @@ namespace Solnoro.WebApp.Areas.cms.Models.Polls
         public PollProfile(PollService pollService)
         {
             _pollService = pollService;
+            Configure();
         }
-        protected override void Configure()
+        private void Configure()
         {
             this.CreateMap<Poll, PollListModel>();
             this.CreateMap<Poll, PollModel>();

@@ -1,0 +1,19 @@
+using System;
+using Solnoro.Framework.Data;
+
+namespace Solnoro.Cms.Modules.Polls.Queries
+{
+    public class PollQuery : Query
+    {
+        public static PollQuery Default
+        {
+            get { return new PollQuery(); }
+        }
+
+        public string Title { get; set; }
+
+        public string Summary { get; set; }
+
+        public Guid? PollID { get; set; }
+    }
+}
