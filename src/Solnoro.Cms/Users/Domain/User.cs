@@ -16,7 +16,16 @@ namespace Solnoro.Cms.Users.Domain
 
         public string UserName { get; set; }
 
-        public string Email { get; set; }
+        private string _email;
+
+        /// <summary>
+        /// Gets or sets the user's e-mail address; users sign in with it, so it is the user name when none is set.
+        /// </summary>
+        public string Email
+        {
+            get { return _email ?? UserName; }
+            set { _email = value; }
+        }
 
         public string FirstName { get; set; }
 

@@ -11,9 +11,10 @@ namespace Solnoro.WebApp.Areas.cms.Models.Newsletters
         public NewsletterProfile(NewsletterService newsletterService)
         {
             _newsletterService = newsletterService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
             CreateMap<Newsletter, NewsletterListModel>();
             CreateMap<Newsletter, NewsletterModel>();
@@ -21,7 +22,7 @@ namespace Solnoro.WebApp.Areas.cms.Models.Newsletters
             CreateMap<NewsletterQueryInput, NewsletterQuery>().ConstructUsing(x => NewsletterQuery.Default);
 
             CreateMap<NewsletterCreateModel, Newsletter>()
-               .ForMember(x => x.Status, o => o.UseValue(NewsletterStatus.Active));
+               .ForMember(x => x.Status, o => o.MapFrom(x => NewsletterStatus.Active));
 
             CreateMap<Newsletter, NewsletterModel>()
                .ForMember(x => x.Status, o => o.MapFrom(x => x.Status.Value));

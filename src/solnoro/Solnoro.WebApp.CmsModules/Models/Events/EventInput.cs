@@ -18,60 +18,61 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Events
 		{
 			this._userService = userService;
 			this._eventService = eventService;
+		    Configure();
 		}
 
-		protected override void Configure()
+		private void Configure()
 		{
 			// Read
-			Mapper.CreateMap<Event, EventListModel>();
+			CreateMap<Event, EventListModel>();
 
-			Mapper.CreateMap<Event, EventModel>();
+			CreateMap<Event, EventModel>();
 
 			// Insert 
-			Mapper.CreateMap<EventCreateInput, Event>()
+			CreateMap<EventCreateInput, Event>()
 				.ForMember(x => x.Labels, o => o.Ignore())
 				;
 
 			// Read
-			Mapper.CreateMap<Event, EventCreateInput>();
+			CreateMap<Event, EventCreateInput>();
 
 			// Update
-			Mapper.CreateMap<EventEditInput, Event>()
+			CreateMap<EventEditInput, Event>()
 				.ForMember(x => x.EventUsers, o => o.Ignore())
 				.ForMember(x => x.EventTeams, o => o.Ignore())
 				.ForMember(x => x.Labels, o => o.Ignore());
 
 			// Read
-			Mapper.CreateMap<Event, EventEditInput>();
+			CreateMap<Event, EventEditInput>();
 
 			// Insert
-			Mapper.CreateMap<EventUserInput, EventUser>()
+			CreateMap<EventUserInput, EventUser>()
 				.ForMember(x => x.User, o => o.MapFrom(x => _userService.GetById(x.UserID)))
 				.ForMember(x => x.Event, o => o.MapFrom(x => _eventService.GetById(x.EventID)))
 				.ForMember(x => x.Labels, o => o.Ignore())
 				.AfterMap(UserStatuses)
 				;
 
-			Mapper.CreateMap<EventUser, EventUserEntry>().ForMember(x => x.UserID, o => o.MapFrom(x => x.User.GuidID));
+			CreateMap<EventUser, EventUserEntry>().ForMember(x => x.UserID, o => o.MapFrom(x => x.User.GuidID));
 
 			// Update
-			Mapper.CreateMap<EventUserEdit, EventUser>()
+			CreateMap<EventUserEdit, EventUser>()
 				.ForMember(x => x.User, o => o.MapFrom(x => _userService.GetById(x.UserID)))
 				.ForMember(x => x.Labels, o => o.Ignore())
 				.AfterMap(EditUserStatuses)
 				;
 
 			// Insert
-			Mapper.CreateMap<EventTeamInput, EventTeam>()
+			CreateMap<EventTeamInput, EventTeam>()
 				.ForMember(x => x.Event, o => o.MapFrom(x => _eventService.GetById(x.EventID)))
 				.ForMember(x => x.Labels, o => o.Ignore())
 				.AfterMap(TeamStatuses)
 				;
 
-			Mapper.CreateMap<EventTeam, EventTeamEntry>();
+			CreateMap<EventTeam, EventTeamEntry>();
 
 			// Update
-			Mapper.CreateMap<EventTeamEdit, EventTeam>()
+			CreateMap<EventTeamEdit, EventTeam>()
 				.ForMember(x => x.Labels, o => o.Ignore())
 				.AfterMap(EditTeamStatuses)
 				;

@@ -48,9 +48,10 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Newsletters
         public NewsletterProfile(NewsletterService newsletterService)
         {
             _newsletterService = newsletterService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
             CreateMap<Newsletter, NewsletterListModel>();
 

@@ -14,12 +14,13 @@ namespace Solnoro.WebApp.Areas.cms.Models.Events
         {
             _userService = userService;
             _eventService = eventService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
-            Mapper.CreateMap<Event, EventListModel>();
-            Mapper.CreateMap<Event, EventModel>();
+            CreateMap<Event, EventListModel>();
+            CreateMap<Event, EventModel>();
 
             CreateMap<EventQueryInput, EventQuery>()
                 .ConstructUsing(x => EventQuery.Default);
