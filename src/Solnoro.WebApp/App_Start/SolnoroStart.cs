@@ -30,6 +30,9 @@ namespace Solnoro.WebApp
             var profiles = typeof(SolnoroStart).Assembly.GetTypes().Where(x => typeof(Profile).IsAssignableFrom(x) && !x.IsAbstract);
             Mapper.Initialize(config =>
             {
+                // Only the maps the profiles declare, as AutoMapper 4 had: AutoMapper 8's inline maps fail on the
+                // article profile's maps into string[] members.
+                config.CreateMissingTypeMaps = false;
                 foreach (var profile in profiles)
                     config.AddProfile((Profile)resolver.GetService(profile));
             });

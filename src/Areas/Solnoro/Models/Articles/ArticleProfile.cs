@@ -9,28 +9,18 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Articles
 {
     public class ArticleProfile : Profile
     {
-        protected override void Configure()
+        public ArticleProfile()
         {
-            Mapper.CreateMap<Article, ArticleListModel>();
+            CreateMap<Article, ArticleListModel>();
 
-            Mapper.CreateMap<Article, ArticleModel>()
+            CreateMap<Article, ArticleModel>()
                 .ForMember(x => x.Thumb, o => o.Ignore())
                 .ForMember(x => x.Library, o => o.Ignore())
                 .ForMember(x => x.Document, o => o.Ignore())
                 .ForMember(x => x.LibraryDocument, o => o.Ignore())
                 .ForMember(x => x.Karta, o => o.Ignore());
 
-            Mapper.CreateMap<ArticleCreateInput, Article>()
-                .ForMember(x => x.Thumb, o => o.Ignore())
-                .ForMember(x => x.Labels, o => o.Ignore())
-                .ForMember(x => x.Library, o => o.Ignore())
-                .ForMember(x => x.Document, o => o.Ignore())
-                .ForMember(x => x.LibraryDocument, o => o.Ignore())
-                .ForMember(x => x.Karta, o => o.Ignore());
-
-            Mapper.CreateMap<Article, ArticleCreateInput>();
-
-            Mapper.CreateMap<ArticleEditInput, Article>()
+            CreateMap<ArticleCreateInput, Article>()
                 .ForMember(x => x.Thumb, o => o.Ignore())
                 .ForMember(x => x.Labels, o => o.Ignore())
                 .ForMember(x => x.Library, o => o.Ignore())
@@ -38,12 +28,22 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Articles
                 .ForMember(x => x.LibraryDocument, o => o.Ignore())
                 .ForMember(x => x.Karta, o => o.Ignore());
 
-            Mapper.CreateMap<Article, ArticleEditInput>();
+            CreateMap<Article, ArticleCreateInput>();
 
-            Mapper.CreateMap<ArticleSettingsInput, ArticleSettings>();
-            Mapper.CreateMap<ArticleSettings, ArticleSettingsInput>();
+            CreateMap<ArticleEditInput, Article>()
+                .ForMember(x => x.Thumb, o => o.Ignore())
+                .ForMember(x => x.Labels, o => o.Ignore())
+                .ForMember(x => x.Library, o => o.Ignore())
+                .ForMember(x => x.Document, o => o.Ignore())
+                .ForMember(x => x.LibraryDocument, o => o.Ignore())
+                .ForMember(x => x.Karta, o => o.Ignore());
+
+            CreateMap<Article, ArticleEditInput>();
+
+            CreateMap<ArticleSettingsInput, ArticleSettings>();
+            CreateMap<ArticleSettings, ArticleSettingsInput>();
              
-            Mapper.CreateMap<ArticleQueryInput, ArticleQuery>()
+            CreateMap<ArticleQueryInput, ArticleQuery>()
                 .ConstructUsing(x => ArticleQuery.Default);
         }
     }

@@ -41,9 +41,10 @@ namespace Solnoro.WebApp.Areas.cms.Models.Blogs
         public BlogProfile(BlogService blogService)
         {
             _blogService = blogService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
             CreateMap<Blog, BlogListModel>();
             CreateMap<Blog, BlogModel>();

@@ -11,9 +11,9 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Messages
 
     public class MessageProfile : Profile
     {
-        protected override void Configure()
+        public MessageProfile()
         {
-            Mapper.CreateMap<Message, MessageModel>();
+            CreateMap<Message, MessageModel>();
         }
     }
 }

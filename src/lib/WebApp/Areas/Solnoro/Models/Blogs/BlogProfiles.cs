@@ -16,9 +16,10 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Blogs
         public BlogProfile(BlogService blogService)
         {
             _blogService = blogService;
+            Configure();
         }
 
-        protected override void Configure()
+        private void Configure()
         {
             CreateMap<Blog, BlogListModel>();
 

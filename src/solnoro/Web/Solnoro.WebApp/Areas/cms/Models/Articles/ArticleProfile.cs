@@ -6,19 +6,19 @@ namespace Solnoro.WebApp.Areas.cms.Models.Articles
 {
     public class ArticleProfile : Profile
     {
-        protected override void Configure()
+        public ArticleProfile()
         {
-            Mapper.CreateMap<Article, ArticleListModel>()
+            CreateMap<Article, ArticleListModel>()
                 .ForMember(x => x.Thumb, o => o.MapFrom(x => x.Thumb.GuidID))
                 .ForMember(x => x.LibraryID, o => o.MapFrom(x => x.Library.ID));
-            Mapper.CreateMap<Article, ArticleModel>()
+            CreateMap<Article, ArticleModel>()
                 .ForMember(x => x.Thumb, o => o.Ignore())
                 .ForMember(x => x.Library, o => o.Ignore())
                 .ForMember(x => x.Document, o => o.Ignore())
                 .ForMember(x => x.LibraryDocument, o => o.Ignore())
                 .ForMember(x => x.Karta, o => o.Ignore());
 
-            Mapper.CreateMap<ArticleQueryInput, ArticleQuery>()
+            CreateMap<ArticleQueryInput, ArticleQuery>()
                 .ConstructUsing(x => ArticleQuery.Default);
         }
     }
