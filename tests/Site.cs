@@ -61,6 +61,14 @@ namespace Solnoro.Tests
             new SessionBuilder().CreateDatabase();
         }
 
+        /// <summary>
+        /// Drops the store in memory, as a restart does: the next use reads it from its file.
+        /// </summary>
+        protected static void Restart()
+        {
+            typeof(DataStore).GetField("_current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
         protected static T Service<T>()
         {
             return (T)DependencyResolver.Current.GetService(typeof(T));

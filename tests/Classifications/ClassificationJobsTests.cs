@@ -41,6 +41,8 @@ namespace Solnoro.Tests.Classifications
             CreateLabel("Football", topics, sport);
             CreateLabel("Paris", places);
 
+            Restart();
+
             var edit = Get("solnoro/api/label/GetEdit/" + sport, Admin);
             Assert.Equal("Football", (string)edit["Children"].Single()["Name"]);
             Assert.Equal("topics", (string)edit["Classification"]["Alias"]);

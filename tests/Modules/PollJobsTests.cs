@@ -27,8 +27,8 @@ namespace Solnoro.Tests.Modules
         [Fact]
         public void Polls_are_created_with_an_alias_from_the_title_edited_into_draft_without_questions_switched_and_deleted()
         {
-            var id = CreatePoll("Best town, 2026!");
-            Assert.Equal("best-town-2026", (string)Get("solnoro/api/poll/Get/" + id, Admin)["Alias"]);
+            var id = CreatePoll("Najbolji grad: Đakovica, Čačak 2026!");
+            Assert.Equal("najbolji-grad-dakovica-cacak-2026", (string)Get("solnoro/api/poll/Get/" + id, Admin)["Alias"]);
 
             Post("solnoro/api/poll/Edit", new { ID = id, Title = "Best city", Summary = "Vote", Alias = "Best City", ExpiresOn = DateTime.Today.AddMonths(1) }, Admin);
             var poll = Get("solnoro/api/poll/Query?Title=city", Admin)["Items"].Single();

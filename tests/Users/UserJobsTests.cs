@@ -88,14 +88,15 @@ namespace Solnoro.Tests.Users
         }
 
         [Fact]
-        public void Settings_are_saved_and_read_back_from_the_store()
+        public void Settings_are_saved_and_read_back_after_a_restart()
         {
             Assert.Equal(10, (int)Get("solnoro/api/user/Settings", Admin)["PageSize"]);
 
             Post("solnoro/api/user/Settings", new { PageSize = 25 }, Admin);
 
-            Assert.Equal(25, new UserService(new Repository<User>()).Settings.General.PageSize);
-            Assert.Contains("\"PageSize\": 25", File.ReadAllText(DataStore.MapPath("~/App_Data/solnoro.json")));
+            Restart();
+
+            Assert.Equal(25, (int)Get("solnoro/api/user/Settings", Admin)["PageSize"]);
         }
 
         [Fact]

@@ -4,33 +4,20 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using Solnoro.Cms.Media.Images;
-using Solnoro.Framework.Configuration;
 using Solnoro.Framework.Data;
 
 namespace Solnoro.Cms.Media.Core
 {
-    public class ImageService
+    public class ImageService : MediaItemService<ImageItem, ImageSettings>
     {
-        private readonly Repository<ImageItem> _images;
-
         public ImageService(Repository<ImageItem> images)
+            : base(images)
         {
-            _images = images;
-        }
-
-        public ImageSettings Settings
-        {
-            get { return Framework.Configuration.Settings.Load<ImageSettings>(); }
-        }
-
-        public ImageItem GetById(Guid id)
-        {
-            return _images.GetById(id);
         }
 
         public IEnumerable<ImageItem> GetAll()
         {
-            return _images.All.OrderBy(x => x.Ordinal).ToList();
+            return Items.All.OrderBy(x => x.Ordinal).ToList();
         }
 
         /// <summary>
@@ -38,36 +25,8 @@ namespace Solnoro.Cms.Media.Core
         /// </summary>
         public IEnumerable<ImageItem> Search(ImageQuery query)
         {
-            var images = _images.All.Where(x => query.LibraryID == null || x.Library.ID == query.LibraryID).OrderBy(x => x.Ordinal);
+            var images = Items.All.Where(x => query.LibraryID == null || x.Library.ID == query.LibraryID).OrderBy(x => x.Ordinal);
             return images.Page(query);
-        }
-
-        /// <summary>
-        /// Puts the images in the order given.
-        /// </summary>
-        public void Organize(Guid[] ids)
-        {
-            for (var i = 0; i < ids.Length; i++)
-            {
-                var image = _images.GetById(ids[i]);
-                image.Ordinal = i + 1;
-                _images.Save(image);
-            }
-        }
-
-        public void Save(ImageItem image)
-        {
-            _images.Save(image);
-        }
-
-        /// <summary>
-        /// Deletes the image's file from its library's folder.
-        /// </summary>
-        public void DeleteFile(ImageItem image)
-        {
-            var path = Path.Combine(MediaService.GetCollectionPath(image.Library), image.FileName);
-            if (File.Exists(path))
-                File.Delete(path);
         }
 
         /// <summary>
@@ -81,7 +40,7 @@ namespace Solnoro.Cms.Media.Core
                 return path;
 
             Directory.CreateDirectory(cache);
-            using (var original = Image.FromFile(Path.Combine(MediaService.GetCollectionPath(image.Library), image.FileName)))
+            using (var original = Image.FromFile(Path.Combine(MediaService.GetCollectionPath(image.Library), image.FilePath)))
             using (var scaled = new Bitmap(original, width, Math.Max(1, original.Height * width / original.Width)))
                 scaled.Save(path, original.RawFormat);
             return path;
