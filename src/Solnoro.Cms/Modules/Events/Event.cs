@@ -64,11 +64,11 @@ namespace Solnoro.Cms.Modules.Events
     }
 
     /// <summary>
-    /// A user invited to an event.
+    /// What an invitation to an event holds, for one user or for one of a team.
     /// </summary>
-    public class EventUser : Entity
+    public abstract class EventEntry : Entity
     {
-        public EventUser()
+        protected EventEntry()
         {
             Labels = new List<Label>();
         }
@@ -84,40 +84,27 @@ namespace Solnoro.Cms.Modules.Events
         public DateTime? ApprovedOn { get; set; }
 
         public DateTime? SuspendedOn { get; set; }
-
-        public DateTime StartsOn { get; set; }
-
-        public DateTime ExpiresOn { get; set; }
 
         public IList<Label> Labels { get; set; }
     }
 
     /// <summary>
+    /// A user invited to an event.
+    /// </summary>
+    public class EventUser : EventEntry
+    {
+        public DateTime StartsOn { get; set; }
+
+        public DateTime ExpiresOn { get; set; }
+    }
+
+    /// <summary>
     /// A user invited to an event as one of a team, the users of a label.
     /// </summary>
-    public class EventTeam : Entity
+    public class EventTeam : EventEntry
     {
-        public EventTeam()
-        {
-            Labels = new List<Label>();
-        }
-
-        public Event Event { get; set; }
-
-        public User User { get; set; }
-
-        public EventSubscriptionStatus EventSubscriptionStatus { get; set; }
-
-        public bool IsInvited { get; set; }
-
-        public DateTime? ApprovedOn { get; set; }
-
-        public DateTime? SuspendedOn { get; set; }
-
         public DateTime? StartsOn { get; set; }
 
         public DateTime? ExpiresOn { get; set; }
-
-        public IList<Label> Labels { get; set; }
     }
 }
