@@ -57,9 +57,22 @@ namespace Solnoro.Tests.Users
 
             var library = (System.Guid)Post("solnoro/api/library/Create", new { Title = "Photos", Type = "Image" }, Admin)["ID"];
             ((ImageController)Controller<ImageController>()).Upload(new WebApp.Areas.Solnoro.Models.Images.ImageUploadModel { LibraryID = library, File = Media.Files.Png("red.png", 4, 4) });
+            var topics = Post("solnoro/api/classification/Create", new { ClassificationType = 1, Name = "Topics", Alias = "topics" }, Admin)["ID"];
+            var sport = (string)Post("solnoro/api/label/Create", new { Name = "Sport", Alias = "sport", ClassificationID = topics }, Admin)["ID"];
+            Post("solnoro/api/label/Create", new { Name = "Football", Alias = "football", ClassificationID = topics, ParentID = sport }, Admin);
+            var image = Service<Cms.Media.Core.ImageService>().GetAll().Single();
+            Controller<ImageController>().Edit(new WebApp.Areas.Solnoro.Models.Images.ImageEditModel { ID = image.ID, Title = "red", Labels = new[] { sport } });
+            Get("solnoro/api/classification/GetByAlias?alias=topics", Admin);
 
             foreach (var json in new[] { Controller<AppController>().Json(), Controller<CmsApp>().Json(), Controller<En>().Json() })
-                Assert.Equal("red", ((System.Collections.Generic.IEnumerable<Cms.Media.Images.ImageItem>)((JsonResult)json).Data).Single().Title);
+            {
+                var output = new System.IO.StringWriter();
+                ((JsonResult)json).ExecuteResult(new ControllerContext(new HttpContextWrapper(new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(output))), new System.Web.Routing.RouteData(), new AppController(null, null)));
+                var item = Newtonsoft.Json.Linq.JToken.Parse(output.ToString()).Single();
+                Assert.Equal("red", (string)item["Title"]);
+                Assert.Equal("Photos", (string)item["Library"]["Title"]);
+                Assert.Equal("Sport", (string)item["Labels"].Single()["Name"]);
+            }
         }
     }
 }

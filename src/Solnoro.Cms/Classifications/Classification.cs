@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Web.Script.Serialization;
 using Newtonsoft.Json;
 using Solnoro.Framework.Data;
 
@@ -22,7 +23,7 @@ namespace Solnoro.Cms.Classifications
         /// <summary>
         /// Gets or sets the labels of this classification; the service fills it from the store.
         /// </summary>
-        [JsonIgnore]
+        [JsonIgnore, ScriptIgnore]
         public IList<Label> Labels { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Web.Script.Serialization;
 using Newtonsoft.Json;
 using Solnoro.Framework.Data;
 
@@ -24,7 +25,7 @@ namespace Solnoro.Cms.Classifications
         /// <summary>
         /// Gets or sets the labels whose parent this is; the service fills it from the store.
         /// </summary>
-        [JsonIgnore]
+        [JsonIgnore, ScriptIgnore]
         public IList<Label> Children { get; set; }
 
         public Classification Classification { get; set; }
