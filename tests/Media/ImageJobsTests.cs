@@ -100,6 +100,10 @@ namespace Solnoro.Tests.Media
             Assert.Equal(new[] { "a", "b" }, Get("solnoro/api/imagefenmevel/Query?LibraryID=" + library)["Images"].Select(x => (string)x["Title"]));
             Assert.Equal(2, Get("solnoro/api/imagefenmevel/QueryAll").Count());
             Assert.Empty(Get("solnoro/api/imagefenmevel/QueryGallery?LibraryID=" + library)["Images"]);
+            var gallery = (Guid)Post("solnoro/api/library/Create", new { Title = "Gallery", Type = "Image", Status = 1 }, Admin)["ID"];
+            Upload(gallery, Files.Png("c.png", 40, 20));
+            Assert.Equal("c", (string)Get("solnoro/api/imagefenmevel/QueryGallery?LibraryID=" + gallery)["Images"].Single()["Title"]);
+            Assert.Empty(Get("solnoro/api/imagefenmevel/Query?LibraryID=" + gallery)["Images"]);
             Assert.Empty(Get("solnoro/api/image/eQuery?LibraryID=" + library)["Images"]);
 
             var service = Service<ImageService>();

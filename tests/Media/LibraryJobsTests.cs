@@ -23,6 +23,13 @@ namespace Solnoro.Tests.Media
 
             Assert.Equal(5, (int)Get("solnoro/api/library/StatusLista/" + id, Admin)["Status"]);
             Assert.Equal(4, (int)Get("solnoro/api/library/StatusLista/" + id, Admin)["Status"]);
+
+            var odjel = System.Guid.NewGuid();
+            var gallery = Post("solnoro/api/library/Create", new { Title = "Gallery", Type = "Image", Status = 1, OdjelID = odjel, Radnici = new[] { "ana", "ivo" }, ArDatum = "2026-12-01" }, Admin);
+            gallery = Get("solnoro/api/library/Get/" + gallery["ID"], Admin);
+            Assert.Equal(1, (int)gallery["Status"]);
+            Assert.Equal(new[] { "ana", "ivo" }, gallery["Radnici"].Select(x => (string)x));
+            Assert.Equal(odjel, (System.Guid)gallery["OdjelID"]);
         }
 
         [Fact]

@@ -87,6 +87,10 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             {
                 Title = input.Title,
                 Type = Enumeration.FromDisplayName<MediaType>(input.Type),
+                Status = (WorkflowStatus)input.Status ?? WorkflowStatus.Aktivan,
+                OdjelID = input.OdjelID,
+                Radnici = input.Radnici == null ? null : string.Join(",", input.Radnici),
+                ArDatum = input.ArDatum,
                 LibraryType = input.LibraryTypeID.HasValue ? _librarytypeService.GetById(input.LibraryTypeID.Value) : null
             };
             _libraryService.Save(library);
