@@ -47,7 +47,9 @@ namespace Solnoro.Tests.Modules
             var stranger = Get("solnoro/api/message/Get?conversationId=" + conversation.ID + "&referentId=", As("cid@mail.example"));
 
             Assert.Equal(2, all.Count());
-            Assert.Single(aboutReferent);
+            Assert.Equal("bob@mail.example", (string)aboutReferent.Single()["Sender"]);
+            Assert.Equal("Hi", (string)aboutReferent.Single()["Content"]);
+            Assert.Equal(referent, (Guid)aboutReferent.Single()["ReferentID"]);
             Assert.Empty(stranger);
         }
     }

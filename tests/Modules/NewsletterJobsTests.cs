@@ -12,9 +12,13 @@ namespace Solnoro.Tests.Modules
         {
             var refused = Post("solnoro/api/newsletter/Create", new { Ime = "Ana" }, Admin);
             Assert.Equal("newsletter.required_prezime", (string)refused["Errors"]["newsletter.Prezime"].Single());
-            var id = (string)Post("solnoro/api/newsletter/Create", new { Ime = "Ana", Prezime = "Ras", Email = "ana@mail.example" }, Admin)["ID"];
+            var created = Post("solnoro/api/newsletter/Create", new { Ime = "Ana", Prezime = "Ras", Email = "ana@mail.example" }, Admin);
+            var id = (string)created["ID"];
 
-            Assert.Equal("Ana", (string)Get("solnoro/api/newsletter/Query?Email=ana", Admin)["Items"].Single()["Ime"]);
+            Assert.Equal("Ana Ras", (string)created["ImePrezime"]);
+            var item = Get("solnoro/api/newsletter/Query?Email=ana", Admin)["Items"].Single();
+            Assert.Equal("Ana", (string)item["Ime"]);
+            Assert.Equal("Ana Ras", (string)item["ImePrezime"]);
             Assert.Equal("Ana Ras", (string)Get("solnoro/api/newsletter/Edit/" + id, Admin)["ImePrezime"]);
             Post("solnoro/api/newsletter/Update", new { ID = id, Ime = "Ana", Prezime = "Rasic", Email = "ana@mail.example" }, Admin);
             Assert.Equal("Rasic", (string)Get("solnoro/api/newsletter/Edit/" + id, Admin)["Prezime"]);

@@ -87,6 +87,7 @@ namespace Solnoro.Tests.Modules
             Assert.Equal(33.33m, (decimal)answers.Single(x => (string)x["ID"] == sarajevo)["VotePercentage"]);
             var votes = Post("solnoro/api/poll/GetVoteByIp?ip=10.0.0.1", question, Admin);
             Assert.Equal(new[] { "Mostar", "Sarajevo" }, votes.Select(x => (string)x["Answer"]["Title"]).OrderBy(x => x));
+            Assert.Equal(new[] { "ana", "ana" }, votes.Select(x => (string)x["user"]));
             Assert.Equal(3, (int)Get("solnoro/api/poll/Query", Admin)["Items"].Single()["VoteCount"]);
         }
 

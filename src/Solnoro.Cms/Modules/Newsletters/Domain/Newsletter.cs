@@ -12,6 +12,11 @@ namespace Solnoro.Cms.Modules.Newsletters.Domain
 
         public string Prezime { get; set; }
 
+        public string ImePrezime
+        {
+            get { return string.Format("{0} {1}", Ime, Prezime); }
+        }
+
         public string Email { get; set; }
 
         public WorkflowStatus Status { get; set; }

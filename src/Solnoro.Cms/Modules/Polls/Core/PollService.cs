@@ -108,7 +108,7 @@ namespace Solnoro.Cms.Modules.Polls.Core
         /// </summary>
         public void ExecuteVote(PollAnswer answer, string ip, string user)
         {
-            _votes.Save(new PollAnswerVote { Answer = answer, Ip = ip, UserName = user });
+            _votes.Save(new PollAnswerVote { Answer = answer, Ip = ip, User = user });
         }
 
         public IEnumerable<PollAnswerVote> GetVoteByIp(string ip)

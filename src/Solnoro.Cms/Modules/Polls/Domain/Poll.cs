@@ -101,6 +101,6 @@ namespace Solnoro.Cms.Modules.Polls.Domain
 
         public string Ip { get; set; }
 
-        public string UserName { get; set; }
+        public string User { get; set; }
     }
 }
