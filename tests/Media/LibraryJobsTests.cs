@@ -30,6 +30,10 @@ namespace Solnoro.Tests.Media
             Assert.Equal(1, (int)gallery["Status"]);
             Assert.Equal(new[] { "ana", "ivo" }, gallery["Radnici"].Select(x => (string)x));
             Assert.Equal(odjel, (System.Guid)gallery["OdjelID"]);
+            var listed = Get("solnoro/api/library/All", Admin);
+            Assert.Equal(new[] { "ana", "ivo" }, listed.Single(x => (string)x["ID"] == (string)gallery["ID"])["Radnici"].Select(x => (string)x));
+            Assert.Empty(listed.Single(x => (string)x["ID"] == id)["Radnici"]);
+            Assert.Equal(new[] { "ana", "ivo" }, Get("solnoro/api/libraryfenmevel/All").Single(x => (string)x["ID"] == (string)gallery["ID"])["Radnici"].Select(x => (string)x));
         }
 
         [Fact]

@@ -28,7 +28,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Libraries
     {
         public LibraryProfile()
         {
-            CreateMap<Library, LibraryListModel>();
+            CreateMap<Library, LibraryListModel>().ForMember(x => x.Radnici,
+                o => o.MapFrom(x => x.Radnici.Split(',')));
             CreateMap<LibraryCreateInput, Library>();
             CreateMap<LibraryEditInput, Library>();
             

@@ -8,7 +8,8 @@ namespace Solnoro.WebApp.Areas.cms.Models.Libraries
     {
         public LibraryProfile()
         {
-            CreateMap<Library, LibraryListModel>();
+            CreateMap<Library, LibraryListModel>()
+                .ForMember(x => x.Radnici, x => x.MapFrom(x1 => x1.Radnici.Split(',')));
             CreateMap<Library, LibraryModel>();
 
             CreateMap<Library, LibraryModel>()
