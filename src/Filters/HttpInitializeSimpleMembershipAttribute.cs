@@ -60,7 +60,7 @@ namespace Solnoro.WebApp.Areas.cms.Filters
         private static bool _isInitialized;
         private static object _initializerLock = new object();
 
-        public override void OnActionExecuted(HttpActionExecutedContext actionExecutedContext)
+        public override void OnActionExecuting(HttpActionContext actionContext)
         {
             // Ensure ASP.NET Simple Membership is initialized only once per app start
             LazyInitializer.EnsureInitialized(ref _initializer, ref _isInitialized, ref _initializerLock);

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using Solnoro.Cms.Classifications;
 using Solnoro.Cms.Classifications.Core;
 using Solnoro.Cms.Users.Core;
@@ -36,7 +38,9 @@ namespace Solnoro.Tests.Modules
             Post("solnoro/api/event/Edit", new { Id = id, Title = "Town days", Summary = "Party", StartsOn = DateTime.Today.AddDays(2), EndsOn = DateTime.Today.AddDays(4), Labels = new string[0] }, Admin);
             Assert.Equal("Town days", (string)Get("solnoro/api/event/GetEdit/" + id, Admin)["Title"]);
 
-            Get("solnoro/api/event/Delete/" + id, Admin);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/event/Delete/" + id, As("ana@mail.example")).StatusCode);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/event/Delete/" + id, Admin).StatusCode);
+            Post("solnoro/api/event/Delete/" + id, null, Admin);
             Assert.Equal(0, (int)Get("solnoro/api/event/Query", Admin)["Count"]);
         }
 
@@ -102,7 +106,8 @@ namespace Solnoro.Tests.Modules
 
             Post("solnoro/api/event/EditTeam", new { ID = entries[0].ID, ApprovedOn = DateTime.Today, ExpiresOn = DateTime.Today.AddDays(-1), Labels = new[] { "x" } }, Admin);
             Assert.Equal(Cms.Modules.Events.EventSubscriptionStatus.Declined, Service<Cms.Modules.Events.Core.EventTeamService>().GetById(entries[0].ID).EventSubscriptionStatus);
-            Get("solnoro/api/event/DeleteTeam/" + entries[0].ID, Admin);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/event/DeleteTeam/" + entries[0].ID, As("ana@mail.example")).StatusCode);
+            Post("solnoro/api/event/DeleteTeam/" + entries[0].ID, null, Admin);
             Assert.Single(Service<Cms.Modules.Events.Core.EventService>().GetById(new Guid(id)).EventTeams);
         }
     }

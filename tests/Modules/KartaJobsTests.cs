@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using Solnoro.Cms.Classifications;
 using Solnoro.Cms.Classifications.Core;
 using Xunit;
@@ -23,7 +25,9 @@ namespace Solnoro.Tests.Modules
             Assert.Empty(Get("solnoro/api/karta/Get/" + id, Admin)["Labels"]);
             Assert.Equal(1, (int)Get("solnoro/api/kartafenmevel/Query?Title=bridge")["Count"]);
 
-            Get("solnoro/api/karta/Delete/" + id, Admin);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/karta/Delete/" + id, As("ana@mail.example")).StatusCode);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/karta/Delete/" + id, Admin).StatusCode);
+            Post("solnoro/api/karta/Delete/" + id, null, Admin);
             Assert.Equal(0, (int)Get("solnoro/api/kartafenmevel/Query")["Count"]);
         }
     }

@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using Solnoro.Framework.Data;
 using Xunit;
 
@@ -23,9 +25,12 @@ namespace Solnoro.Tests.Modules
             Post("solnoro/api/newsletter/Update", new { ID = id, Ime = "Ana", Prezime = "Rasic", Email = "ana@mail.example" }, Admin);
             Assert.Equal("Rasic", (string)Get("solnoro/api/newsletter/Edit/" + id, Admin)["Prezime"]);
 
-            Assert.Equal(5, (int)Get("solnoro/api/newsletter/Status/" + id, Admin)["Status"]);
-            Assert.Equal(4, (int)Get("solnoro/api/newsletter/Status/" + id, Admin)["Status"]);
-            Get("solnoro/api/newsletter/Delete/" + id, Admin);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/newsletter/Status/" + id, As("ana@mail.example")).StatusCode);
+            Assert.Equal(5, (int)Post("solnoro/api/newsletter/Status/" + id, null, Admin)["Status"]);
+            Assert.Equal(4, (int)Post("solnoro/api/newsletter/Status/" + id, null, Admin)["Status"]);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/newsletter/Delete/" + id, As("ana@mail.example")).StatusCode);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/newsletter/Delete/" + id, Admin).StatusCode);
+            Post("solnoro/api/newsletter/Delete/" + id, null, Admin);
             Assert.Equal(0, (int)Get("solnoro/api/newsletter/Query", Admin)["Count"]);
         }
 

@@ -35,9 +35,11 @@ namespace Solnoro.Tests.Modules
             Assert.Equal("best-city", (string)poll["Alias"]);
             Assert.Equal(1, (int)poll["Status"]);
 
-            Assert.Equal(4, (int)Get("solnoro/api/poll/Status/" + id, Admin)["Data"]);
-            Assert.Equal(5, (int)Get("solnoro/api/poll/Status/" + id, Admin)["Data"]);
-            Get("solnoro/api/poll/Delete/" + id, Admin);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/poll/Status/" + id, Admin).StatusCode);
+            Assert.Equal(4, (int)Post("solnoro/api/poll/Status/" + id, null, Admin)["Data"]);
+            Assert.Equal(5, (int)Post("solnoro/api/poll/Status/" + id, null, Admin)["Data"]);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/poll/Delete/" + id, Admin).StatusCode);
+            Post("solnoro/api/poll/Delete/" + id, null, Admin);
             Assert.Equal(0, (int)Get("solnoro/api/poll/Query", Admin)["Count"]);
         }
 
@@ -57,16 +59,17 @@ namespace Solnoro.Tests.Modules
             var answer = CreateAnswer(question, "Mostar");
 
             Assert.Equal("Which town?", (string)Get("solnoro/api/poll/GetQuestioniByPollId?pollId=" + poll, Admin).Single()["Title"]);
-            Post("solnoro/api/poll/UpdateQuestion", new { ID = question, Title = "Which city?", PollID = poll, Alias = "city" }, Admin);
+            Post("solnoro/api/poll/UpdateQuestion", new { ID = question, Title = "Which city?", PollID = poll, Alias = "Which City" }, Admin);
             Assert.Equal("Which city?", (string)Get("solnoro/api/poll/QuestionForEdit/" + question, Admin)["Title"]);
+            Assert.Equal("which-city", (string)Get("solnoro/api/poll/QuestionForEdit/" + question, Admin)["Alias"]);
 
             Assert.Equal("Mostar", (string)Get("solnoro/api/poll/GetAnswerByQuestionId?questionId=" + question, Admin).Single()["Title"]);
             Post("solnoro/api/poll/UpdateAnswer", new { ID = answer, Title = "Sarajevo", Color = "blue" }, Admin);
             Assert.Equal("blue", (string)Get("solnoro/api/poll/AnswerForEdit/" + answer, Admin)["Color"]);
 
-            Get("solnoro/api/poll/DeleteAnswer/" + answer, Admin);
+            Post("solnoro/api/poll/DeleteAnswer/" + answer, null, Admin);
             Assert.Empty(Get("solnoro/api/poll/GetAnswerByQuestionId?questionId=" + question, Admin));
-            Get("solnoro/api/poll/DeleteQuestion/" + question, Admin);
+            Post("solnoro/api/poll/DeleteQuestion/" + question, null, Admin);
             Assert.Empty(Get("solnoro/api/poll/GetQuestioniByPollId?pollId=" + poll, Admin));
         }
 
@@ -96,7 +99,7 @@ namespace Solnoro.Tests.Modules
         {
             var active = CreatePoll("Active");
             var off = CreatePoll("Off");
-            Get("solnoro/api/poll/Status/" + off, Admin);
+            Post("solnoro/api/poll/Status/" + off, null, Admin);
             var question = CreateQuestion(active);
             var answer = CreateAnswer(question, "Mostar");
 

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Text;
+using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
 using Lucene.Net.Index;
@@ -31,10 +34,22 @@ namespace Solnoro.Tests.Pages
             return Service<SiteService>().GetCurrent().Root;
         }
 
+        /// <summary>
+        /// Runs an action through MVC's invoker, filters included, as an anonymous visitor; gives the status code.
+        /// </summary>
+        private static int Anonymous<T>(string action) where T : System.Web.Mvc.Controller
+        {
+            new ControllerActionInvoker().InvokeAction(Controller<T>().ControllerContext, action);
+            return HttpContext.Current.Response.StatusCode;
+        }
+
         [Fact]
         public void Install_and_create_start_a_new_empty_store()
         {
             Service<UserService>().Save(new User { UserName = "ana@mail.example" });
+            Assert.Equal(401, Anonymous<IndexerController>("Install"));
+            Assert.Equal(401, Anonymous<InstallController>("Create"));
+            Assert.Single(Service<UserService>().Search(UserQuery.Default));
             Controller<IndexerController>().Install();
             Assert.Empty(Service<UserService>().Search(UserQuery.Default));
 
@@ -47,7 +62,9 @@ namespace Solnoro.Tests.Pages
         public void Seeded_administrator_signs_in_with_the_password_the_code_gives()
         {
             Controller<IndexerController>().SetRoles();
+            Controller<IndexerController>().SetRoles();
             var result = (ContentResult)Controller<IndexerController>().Administrator();
+            Assert.IsType<HttpUnauthorizedResult>(Controller<IndexerController>().Administrator());
 
             Assert.Equal("admin@mail.example", result.Content);
             Assert.Equal(new[] { "Administrators", "Members", "Users" }, Roles.GetAllRoles().OrderBy(x => x));
@@ -61,6 +78,9 @@ namespace Solnoro.Tests.Pages
         public void Clear_members_and_create_all_remove_every_account()
         {
             WebSecurity.CreateAccount("ana@mail.example", "secret1");
+            Assert.Equal(401, Anonymous<InstallController>("ClearMembers"));
+            Assert.Equal(401, Anonymous<InstallController>("CreateAll"));
+            Assert.Equal(1, Membership.GetAllUsers().Count);
             Controller<InstallController>().ClearMembers();
             Assert.Equal(0, Membership.GetAllUsers().Count);
 
@@ -73,6 +93,8 @@ namespace Solnoro.Tests.Pages
         public void Initial_data_seeds_the_root_page_its_child_widgets_and_template()
         {
             Assert.IsType<ViewResult>(Controller<InstallController>().InitialData());
+            Assert.IsType<ViewResult>(Controller<InstallController>().InitialData(null));
+            Assert.Equal(401, Anonymous<InstallController>("InitialData"));
 
             var home = InstallInitialData();
 
@@ -162,7 +184,8 @@ namespace Solnoro.Tests.Pages
             Assert.Equal("Hi", (string)Get("solnoro/api/genericcontentfenmevel/Get?pageId=" + home.ID)["Content"]);
             Assert.Equal(1, (int)Get("solnoro/api/genericcontentfenmevel/Query")["Count"]);
 
-            Get("solnoro/api/genericcontent/Delete/" + id, Admin);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/genericcontent/Delete/" + id, As("ana@mail.example")).StatusCode);
+            Post("solnoro/api/genericcontent/Delete/" + id, null, Admin);
             Assert.Equal(0, (int)Get("solnoro/api/genericcontent/Query", Admin)["Count"]);
         }
 

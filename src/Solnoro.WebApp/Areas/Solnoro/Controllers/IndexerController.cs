@@ -1,4 +1,5 @@
 using System.Net.Http;
+using System.Web.Configuration;
 using System.Web.Mvc;
 using System.Web.Security;
 using Solnoro.Cms.Site;
@@ -28,6 +29,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 			return Content( "1" );
 		}
 
+		[Authorize( Roles = "Administrator,Administrators" )]
 		public ActionResult Install()
 		{
 			var session = new SessionBuilder();
@@ -38,9 +40,12 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 
 		public ActionResult SetRoles()
 		{
-			Roles.CreateRole( "Administrators" );
-			Roles.CreateRole( "Members" );
-			Roles.CreateRole( "Users" );
+			if( !Roles.RoleExists( "Administrators" ) )
+				Roles.CreateRole( "Administrators" );
+			if( !Roles.RoleExists( "Members" ) )
+				Roles.CreateRole( "Members" );
+			if( !Roles.RoleExists( "Users" ) )
+				Roles.CreateRole( "Users" );
 			return null;
 		}
 
@@ -48,6 +53,9 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 		{
 			if( !Roles.RoleExists( "Administrators" ) )
 				Roles.CreateRole( "Administrators" );
+			// Only the first administrator is created without signing in
+			if( Roles.GetUsersInRole( "Administrators" ).Length > 0 && !User.IsInRole( "Administrators" ) )
+				return new HttpUnauthorizedResult( );
 			var user = new User( )
 			{
 				FirstName = "John",
@@ -58,7 +66,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 
 			_userService.Save( user );
 
-			WebSecurity.CreateAccount( user.UserName, "<ADMIN_PASSWORD>" );
+			WebSecurity.CreateAccount( user.UserName, WebConfigurationManager.AppSettings[ "Solnoro.AdminPassword" ] );
 			Roles.AddUserToRole( user.UserName, "Administrators" );
 
 			return Content( user.UserName );

@@ -11,6 +11,7 @@ using WebMatrix.WebData;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 {
+	[Authorize( Roles = "Administrator,Administrators" )]
 	public class InstallController : Controller
 	{
 		private readonly PageService _pageService;
@@ -65,6 +66,9 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 		[HttpPost]
 		public ActionResult InitialData( HttpPostedFileBase file )
 		{
+			if( file == null )
+				return View( );
+
 			// Current site
 			var site = _siteService.GetCurrent();
 

@@ -17,7 +17,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Filters
         private static object _initializerLock = new object();
         private static bool _isInitialized;
 
-        public override void OnActionExecuted(HttpActionExecutedContext actionExecutedContext)
+        public override void OnActionExecuting(System.Web.Http.Controllers.HttpActionContext actionContext)
         {
             // Ensure ASP.NET Simple Membership is initialized only once per app start
             LazyInitializer.EnsureInitialized(ref _initializer, ref _isInitialized, ref _initializerLock);

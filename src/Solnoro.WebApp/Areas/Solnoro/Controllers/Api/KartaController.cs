@@ -68,7 +68,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             }
             catch (AliasException)
             {              
-                var errorModel = new System.Collections.Generic.Dictionary<string, string[]>();
+                var errorModel = new System.Collections.Generic.Dictionary<string, string[]> { { "karta.Alias", new[] { "utility.InvalidAlias" } } };
                 var model = new ErrorResponse<System.Collections.Generic.Dictionary<string, string[]>>(errorModel);
                 return Request.CreateResponse(HttpStatusCode.OK, model);
             }
@@ -100,7 +100,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
        
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Delete(Guid id)
         {
             var entity = _kartaService.GetById(id);

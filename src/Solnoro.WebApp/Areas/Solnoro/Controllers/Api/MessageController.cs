@@ -28,7 +28,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             var conversation = _conversationService.GetById(conversationId);
             var member = conversation.GetMember(User.Identity.Name);
 
-            var messages = _messageService.GetMemberMessages(conversation, member, false, referentId);
+            var messages = _messageService.GetMemberMessages(conversation, member, includePrevious, referentId);
 
             var result = Mapper.Map<IList<Message>, IList<MessageModel>>(messages);
             return Request.CreateResponse(HttpStatusCode.OK, result);

@@ -68,7 +68,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             _newsletterService.Save(news);
             return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Newsletter, NewsletterEditModel>(news));
         }
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Delete(Guid id)
         {
             var news = _newsletterService.GetById(id);
@@ -76,7 +77,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             return Request.CreateResponse(HttpStatusCode.OK);
 
         }
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Status(Guid id)
         {
             var newss = _newsletterService.GetById(id);

@@ -115,7 +115,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage Status(Guid id)
         {
             var poll = _pollService.GetById(id);
@@ -134,7 +134,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             }
         }
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage Delete(Guid id)
         {
             var poll = _pollService.GetById(id);
@@ -186,7 +186,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             {
                 if (modelItem.Alias != question.Alias)
                 {
-                    modelItem.Alias = _pollService.GenerateAlias(question.Alias); 
+                    question.Alias = _pollService.GenerateAlias(question.Alias); 
                 }
 
                 Mapper.Map(question, modelItem);
@@ -206,7 +206,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage DeleteQuestion(Guid id)
         {
             var question = _pollService.GetQuestionById(id);
@@ -260,7 +260,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
 
-        [HttpGet]
+        [HttpPost]
         public HttpResponseMessage DeleteAnswer(Guid id)
         {
             var answer = _pollService.GetAnswerById(id);

@@ -241,7 +241,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             return Request.CreateResponse(HttpStatusCode.OK, model);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Delete(Guid id)
         {
             var eventa = _eventService.GetById(id);
@@ -249,7 +250,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage DeleteTeam(Guid id)
         {
             var eventTeam = _eventTeamService.GetById(id);

@@ -93,7 +93,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             return AutoMapper.Mapper.Map<global::Solnoro.Cms.GenericContent.GenericContent, ContentModel>(genericContent);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Delete(Guid id)
         {
             var genericContent = _genericContentService.GetById(id);
