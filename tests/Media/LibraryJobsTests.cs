@@ -21,8 +21,9 @@ namespace Solnoro.Tests.Media
             Assert.Equal("Photos", (string)Get("solnoro/api/library/GetByType?type=Image", Admin).Single()["Title"]);
             Assert.Equal("Letters", (string)Get("solnoro/api/library/GetByLibraryType?librarytype=" + type["ID"], Admin).Single()["Title"]);
 
-            Assert.Equal(5, (int)Get("solnoro/api/library/StatusLista/" + id, Admin)["Status"]);
-            Assert.Equal(4, (int)Get("solnoro/api/library/StatusLista/" + id, Admin)["Status"]);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/library/StatusLista/" + id, Admin).StatusCode);
+            Assert.Equal(5, (int)Post("solnoro/api/library/StatusLista/" + id, null, Admin)["Status"]);
+            Assert.Equal(4, (int)Post("solnoro/api/library/StatusLista/" + id, null, Admin)["Status"]);
 
             var odjel = System.Guid.NewGuid();
             var gallery = Post("solnoro/api/library/Create", new { Title = "Gallery", Type = "Image", Status = 1, OdjelID = odjel, Radnici = new[] { "ana", "ivo" }, ArDatum = "2026-12-01" }, Admin);
@@ -44,7 +45,8 @@ namespace Solnoro.Tests.Media
 
             Assert.Equal("records", (string)Get("solnoro/api/library/GetType/" + id, Admin)["Alias"]);
             Assert.Equal(1, (int)Get("solnoro/api/library/QueryType", Admin)["Count"]);
-            Get("solnoro/api/library/DeleteType/" + id, Admin);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/library/DeleteType/" + id, As("ana@mail.example")).StatusCode);
+            Post("solnoro/api/library/DeleteType/" + id, null, Admin);
             Assert.Equal(0, (int)Get("solnoro/api/library/QueryType", Admin)["Count"]);
         }
 
@@ -55,7 +57,7 @@ namespace Solnoro.Tests.Media
             var letters = (string)Post("solnoro/api/library/Create", new { Title = "Letters", Type = "Document", LibraryTypeID = type["ID"] }, Admin)["ID"];
             var photos = (string)Post("solnoro/api/library/Create", new { Title = "Photos", Type = "Image" }, Admin)["ID"];
             Post("solnoro/api/library/Create", new { Title = "Hidden", Type = "Image" }, Admin);
-            Get("solnoro/api/library/StatusLista/" + Get("solnoro/api/library/GetByType?type=Image", Admin).Single(x => (string)x["Title"] == "Hidden")["ID"], Admin);
+            Post("solnoro/api/library/StatusLista/" + Get("solnoro/api/library/GetByType?type=Image", Admin).Single(x => (string)x["Title"] == "Hidden")["ID"], null, Admin);
             var typeId = (string)type["ID"];
 
             Assert.Equal(3, Get("solnoro/api/libraryfenmevel/All").Count());

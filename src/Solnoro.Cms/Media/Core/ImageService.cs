@@ -21,11 +21,12 @@ namespace Solnoro.Cms.Media.Core
         }
 
         /// <summary>
-        /// Gets the images of the query's library, in their order.
+        /// Gets the images of the query's library and media type, in their order.
         /// </summary>
         public IEnumerable<ImageItem> Search(ImageQuery query)
         {
-            var images = Items.All.Where(x => query.LibraryID == null || x.Library.ID == query.LibraryID).OrderBy(x => x.Ordinal);
+            var images = Items.All.Where(x => (query.LibraryID == null || x.Library.ID == query.LibraryID)
+                && (query.TypeName == null || x.Library.Type.Name == query.TypeName)).OrderBy(x => x.Ordinal);
             return images.Page(query);
         }
 

@@ -11,5 +11,10 @@ namespace Solnoro.Cms.Media.Images
         }
 
         public Guid? LibraryID { get; set; }
+
+        /// <summary>
+        /// The name of the libraries' media type (Image, eImage); null for every type.
+        /// </summary>
+        public string TypeName { get; set; }
     }
 }

@@ -53,7 +53,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 		{
 			var errors = new Dictionary<string, string>();
 
-			if( model.File.ContentLength > _imageService.Settings.MaxAllowedSize )
+			if( model.File != null && model.File.ContentLength > _imageService.Settings.MaxAllowedSize )
 				errors.Add( "MaxSize", "This file is larger then is allowed!" );
 
 			var extensionsArray = _imageService.Settings.AllowedExtensions.Split( ',' );
@@ -61,7 +61,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 
 			foreach( var s in extensionsArray )
 			{
-				if( model.File.FileName.ToLower().EndsWith( s ) )
+				if( model.File != null && model.File.FileName.ToLower().EndsWith( s ) )
 					firstOrDefault = true;
 			}
 
@@ -77,7 +77,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 					var library = _libraryService.GetById( model.LibraryID );
 					var iterator = 1;
 
-					var path = Path.Combine( library.Directory(), model.File.FileName );
+					var path = Path.Combine( library.Directory(), Path.GetFileName( model.File.FileName ) );
 					var fileNameWithoutExtension = Path.GetFileNameWithoutExtension( path );
 					var extension = Path.GetExtension( path );
 
@@ -104,6 +104,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 								Height = image.Height,
 								Library = library
 							};
+						image.Dispose();
 						_imageService.Save( item );
 					}
 					}
@@ -112,7 +113,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 						var image =Image.FromStream(model.File.InputStream);
 						var item = new ImageItem
 						{
-							FileName = model.File.FileName,
+							FileName = Path.GetFileName( path ),
 							Title = model.File.FileName.TitleFromFileName( ),
 							Extension = Path.GetExtension( model.File.FileName ),
 							CreatedBy = User.Identity.Name,
@@ -120,6 +121,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 							Height = image.Height,
 							Library = library
 						};
+						image.Dispose();
 						_imageService.Save( item );
 					}
 				}
@@ -174,7 +176,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 
 					var iterator = 1;
 
-					var path = Path.Combine( item.Library.Directory(), model.File.FileName );
+					var path = Path.Combine( item.Library.Directory(), Path.GetFileName( model.File.FileName ) );
 					var fileNameWithoutExtension = Path.GetFileNameWithoutExtension( path );
 					var extension = Path.GetExtension( path );
 
@@ -191,7 +193,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 					item.Width = image.Width;
 					item.Height = image.Height;
 
-					item.FileName = model.File.FileName;
+					item.FileName = Path.GetFileName( path );
 					item.Title = model.File.FileName.TitleFromFileName( );
 					item.Extension = Path.GetExtension( model.File.FileName );
 					image.Dispose();
@@ -211,7 +213,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 		{
 			var user = _userService.GetById( input.ID );
 			var errors = new Dictionary<string, string>( );
-			if( user != null )
+			if( user != null && ( user.UserName == User.Identity.Name || User.IsInRole( "Administrator" ) || User.IsInRole( "Administrators" ) ) )
 			{
 				var library = _libraryService.GetByTitleForUser( user.UserName );
 				if( library == null )
@@ -246,7 +248,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 				{
 					var iterator = 1;
 
-					var path = Path.Combine( library.Directory( ), input.Photo.FileName );
+					var path = Path.Combine( library.Directory( ), Path.GetFileName( input.Photo.FileName ) );
 					var fileNameWithoutExtension = Path.GetFileNameWithoutExtension( path );
 					var extension = Path.GetExtension( path );
 
@@ -261,7 +263,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 					Image image = Image.FromStream( input.Photo.InputStream );
 					var item = new ImageItem
 					{
-						FileName = input.Photo.FileName,
+						FileName = Path.GetFileName( path ),
 						Title = input.Photo.FileName.TitleFromFileName( ),
 						Extension = Path.GetExtension( input.Photo.FileName ),
 						CreatedBy = User.Identity.Name,
@@ -269,6 +271,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 						Height = image.Height,
 						Library = library
 					};
+					image.Dispose();
 					_imageService.Save( item );
 					user.Avatar = item;
 					_userService.Save( user );
@@ -280,6 +283,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 			return Json( errors );
 		}
 
+		[Authorize( Roles = "Administrator,Administrators,Radnik" )]
 		public JDocument WriteJson( )
 		{
 			var path = Server.MapPath( "/Areas/Solnoro/Scripts/App/images/json/data.json" );

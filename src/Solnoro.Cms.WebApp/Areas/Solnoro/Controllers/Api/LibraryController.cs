@@ -31,7 +31,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             _librarytypeService = librarytypeService;
             _userService = userService;
         }
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage StatusLista(Guid id)
         {
             var library = _libraryService.GetById(id);
@@ -131,7 +132,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
                 Count = query.Paging.TotalCount
             };
         }
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage DeleteType(Guid id)
         {
             var ltype = _librarytypeService.GetById(id);

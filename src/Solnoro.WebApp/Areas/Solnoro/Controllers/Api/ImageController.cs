@@ -50,6 +50,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
                 : null;
             var path = _imageService.Settings.CachePath;
             const string type = "eImage";
+            query.TypeName = type;
             var images = _imageService.Search(query).ToList();
             var x = images.Where(x0 => x0.Library.Type.Name == type);
             x.ToList();
@@ -72,6 +73,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
                 : null;
             var path = _imageService.Settings.CachePath;
             const string type = "Image";
+            query.TypeName = type;
             var images = _imageService.Search(query).ToList();
             var x = images.Where(x0 => x0.Library.Type.Name == type);
             x.ToList();
@@ -85,6 +87,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Organize(OrganizeInput input)
         {
             _imageService.Organize(input.Members);
@@ -102,6 +105,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
 
         [Filters.ModelValidationFilter]
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage Settings(ImageSettingsInput model)
         {
             var settings = _imageService.Settings;
@@ -113,7 +117,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
 
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage RemoveSettings()
         {
             _imageService.Settings.Delete();
@@ -121,6 +126,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
 
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public JDocument WriteJson()
         {
             var reading = HttpContext.Current.Server.MapPath("~/Areas/Solnoro/Scripts/App/images/json/data.json");

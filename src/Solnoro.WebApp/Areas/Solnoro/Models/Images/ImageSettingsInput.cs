@@ -10,7 +10,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Images
     public class ImageSettingsInput
     {
         [Required(ErrorMessage = "utility.extensions_required")]
-        [RegularExpression(@"^(([a-zA-Z0-9]+),?)+$", ErrorMessage = "utility.extensions_invalid")]
+        [RegularExpression(@"^[a-zA-Z0-9]+(,[a-zA-Z0-9]+)*,?$", ErrorMessage = "utility.extensions_invalid")]
         public string AllowedExtensions { get; set; }
 
         [DataMember(IsRequired = true)]

@@ -30,8 +30,10 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Libraries
         {
             CreateMap<Library, LibraryListModel>().ForMember(x => x.Radnici,
                 o => o.MapFrom(x => x.Radnici.Split(',')));
-            CreateMap<LibraryCreateInput, Library>();
-            CreateMap<LibraryEditInput, Library>();
+            CreateMap<LibraryCreateInput, Library>().ForMember(x => x.Radnici,
+                o => o.MapFrom(x => x.Radnici == null ? null : string.Join(",", x.Radnici)));
+            CreateMap<LibraryEditInput, Library>().ForMember(x => x.Radnici,
+                o => o.MapFrom(x => x.Radnici == null ? null : string.Join(",", x.Radnici)));
             
             CreateMap<Library, LibraryModel>().ForMember(x => x.Radnici,
                 o => o.MapFrom(x => x.Radnici.Split(',')));
