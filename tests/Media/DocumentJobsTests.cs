@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
 using Newtonsoft.Json.Linq;
 using Solnoro.Cms.Classifications;
 using Solnoro.Cms.Classifications.Core;
+using Solnoro.Cms.Media.Core;
 using Solnoro.WebApp.Areas.Solnoro.Controllers;
 using Solnoro.WebApp.Areas.Solnoro.Models.Documents;
 using Xunit;
@@ -44,11 +47,15 @@ namespace Solnoro.Tests.Media
 
             Upload(library, Text("letter.txt"));
             Upload(library, Files.Zip("pack.zip", Text("a.txt"), Text("b.pdf")));
+            Upload(library, Text("letter.txt"));
             var refused = Upload(library, Text("photo.png"));
 
             Assert.Equal(415, HttpContext.Current.Response.StatusCode);
             Assert.Equal("NoDoc", (string)refused.Single()["Key"]);
-            Assert.Equal(new[] { "a.txt", "b.pdf", "letter.txt" }, Documents(library).Select(x => (string)x["FileName"]).OrderBy(x => x));
+            Assert.Equal("NoDoc", (string)Upload(library, null).Single()["Key"]);
+            Assert.Equal("NoDoc", (string)Upload(library, Files.Zip("more.zip", Text("c.txt"), Text("d.png"))).Single()["Key"]);
+            Assert.False(File.Exists(Path.Combine(MediaService.GetCollectionPath(Service<LibraryService>().GetById(library)), "d.png")));
+            Assert.Equal(new[] { "a.txt", "b.pdf", "c.txt", "letter(1).txt", "letter.txt" }, Documents(library).Select(x => (string)x["FileName"]).OrderBy(x => x));
         }
 
         [Fact]
@@ -66,12 +73,15 @@ namespace Solnoro.Tests.Media
 
             Controller<DocumentController>().Edit(new DocumentEditModel { ID = id, Title = "Letter", File = Text("report.pdf", "pdf") });
             Assert.Equal("report.pdf", (string)Get("solnoro/api/documentfenmevel/Get/" + id)["FileName"]);
+            Upload(library, Text("memo.txt"));
+            Controller<DocumentController>().Edit(new DocumentEditModel { ID = id, Title = "Memo", File = Text("memo.txt") });
+            Assert.Equal("memo(1).txt", (string)Get("solnoro/api/documentfenmevel/Get/" + id)["FileName"]);
 
-            Post("solnoro/api/document/Settings", new { AllowedExtensions = "pdf,txt", MaxAllowedSize = 2, CachePath = "c", Directory = "d" });
+            Post("solnoro/api/document/Settings", new { AllowedExtensions = "pdf,txt", MaxAllowedSize = 2, CachePath = "c", Directory = "d" }, Admin);
             var refused = JToken.FromObject(((JsonResult)Controller<DocumentController>().Edit(new DocumentEditModel { ID = id, Title = "Big", File = Text("big.txt", "too large") })).Data);
             Assert.Equal(415, HttpContext.Current.Response.StatusCode);
             Assert.Equal("MaxSize", (string)refused.Single()["Key"]);
-            Assert.Equal("report.pdf", (string)Get("solnoro/api/documentfenmevel/Get/" + id)["FileName"]);
+            Assert.Equal("memo(1).txt", (string)Get("solnoro/api/documentfenmevel/Get/" + id)["FileName"]);
         }
 
         [Fact]
@@ -98,7 +108,8 @@ namespace Solnoro.Tests.Media
             Upload(other, Text("c.txt"));
             var ids = Documents(library).Select(x => (string)x["ID"]).ToList();
 
-            Post("solnoro/api/document/Organize", new { Members = new[] { ids.Single(x => x != ids.First()), ids.First() } });
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/document/Organize", null, new { Members = ids }).StatusCode);
+            Post("solnoro/api/document/Organize", new { Members = new[] { ids.Single(x => x != ids.First()), ids.First() } }, Admin);
             var order = Documents(library).Select(x => (string)x["ID"]).ToList();
             Post("solnoro/api/documentfenmevel/Organize", new { Members = Enumerable.Reverse(order).ToArray() });
 
@@ -111,12 +122,15 @@ namespace Solnoro.Tests.Media
         [Fact]
         public void Document_settings_are_saved_and_removed()
         {
-            Post("solnoro/api/document/Settings", new { AllowedExtensions = "pdf", MaxAllowedSize = 5, CachePath = "c", Directory = "d", GeneralPageSize = 7 });
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/document/Settings", null, new { AllowedExtensions = "pdf", MaxAllowedSize = 5, CachePath = "c", Directory = "d" }).StatusCode);
+            Assert.NotNull(Post("solnoro/api/document/Settings", new { AllowedExtensions = "pdf", MaxAllowedSize = 0, CachePath = "", Directory = "d" }, Admin)["Errors"]["model.MaxAllowedSize"]);
+            Post("solnoro/api/document/Settings", new { AllowedExtensions = "pdf", MaxAllowedSize = 5, CachePath = "c", Directory = "d", GeneralPageSize = 7 }, Admin);
             Assert.Equal(7, (int)Get("solnoro/api/documentfenmevel/Settings")["GeneralPageSize"]);
             Post("solnoro/api/documentfenmevel/Settings", new { AllowedExtensions = "txt", MaxAllowedSize = 5, CachePath = "c", Directory = "d", GeneralPageSize = 3 });
             Assert.Equal("txt", (string)Get("solnoro/api/document/Settings")["AllowedExtensions"]);
 
-            Get("solnoro/api/document/RemoveSettings");
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/document/RemoveSettings", Admin).StatusCode);
+            Post("solnoro/api/document/RemoveSettings", null, Admin);
 
             Assert.Equal(10, (int)Get("solnoro/api/document/Settings")["GeneralPageSize"]);
         }

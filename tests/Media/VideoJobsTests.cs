@@ -25,9 +25,9 @@ namespace Solnoro.Tests.Media
             return new PostedFile(name, new byte[] { 0, 0, 0, 24, 102, 116, 121, 112 });
         }
 
-        private static void Upload(Guid library, PostedFile file)
+        private static JsonResult Upload(Guid library, PostedFile file)
         {
-            Controller<VideoController>("admin@mail.example").Upload(new VideoUploadModel { LibraryID = library, File = file });
+            return (JsonResult)Controller<VideoController>("admin@mail.example").Upload(new VideoUploadModel { LibraryID = library, File = file });
         }
 
         private static JToken Videos(Guid library)
@@ -40,7 +40,9 @@ namespace Solnoro.Tests.Media
         {
             var library = CreateLibrary();
             Upload(library, Clip("intro.mp4"));
-            Upload(library, Files.Zip("more.zip", Clip("outro.mp4")));
+            Upload(library, Files.Zip("more.zip", Clip("outro.mp4"), new PostedFile("notes.txt", new byte[] { 1 })));
+            Assert.Equal("Video", (string)JToken.FromObject(Upload(library, null).Data).Single()["Key"]);
+            Assert.Equal(415, HttpContext.Current.Response.StatusCode);
             var id = (Guid)Videos(library).First()["ID"];
 
             Controller<VideoController>().Edit(new VideoEditInput { ID = id, Title = "Opening" });
@@ -49,6 +51,9 @@ namespace Solnoro.Tests.Media
             Assert.Equal(new[] { "Opening", "outro" }, Videos(library).Select(x => (string)x["Title"]));
             Assert.Equal("video/mp4", stream.ContentType);
             Assert.Equal(8, new FileInfo(stream.FileName).Length);
+            Upload(library, Clip("intro.mp4"));
+            Controller<VideoController>().Edit(new VideoEditInput { ID = id, Title = "Outro", File = Clip("outro.mp4") });
+            Assert.Equal(new[] { "outro(1).mp4", "outro.mp4", "intro(1).mp4" }, Videos(library).Select(x => (string)x["FileName"]));
         }
 
         [Fact]
@@ -57,7 +62,7 @@ namespace Solnoro.Tests.Media
             var library = CreateLibrary();
             Upload(library, Clip("intro.mp4"));
             var id = (Guid)Videos(library).Single()["ID"];
-            Post("solnoro/api/video/Settings", new { AllowedExtensions = "mp4", MaxAllowedSize = 4, CachePath = "c", Directory = "d" });
+            Post("solnoro/api/video/Settings", new { AllowedExtensions = "mp4", MaxAllowedSize = 4, CachePath = "c", Directory = "d" }, Admin);
 
             var result = (JsonResult)Controller<VideoController>().Edit(new VideoEditInput { ID = id, Title = "Big", File = Clip("big.mp4") });
 
@@ -90,14 +95,18 @@ namespace Solnoro.Tests.Media
             Upload(library, Clip("b.mp4"));
             var ids = Videos(library).Select(x => (string)x["ID"]).ToArray();
 
-            Post("solnoro/api/video/Organize", new { Members = ids.Reverse() });
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/video/Organize", null, new { Members = ids }).StatusCode);
+            Post("solnoro/api/video/Organize", new { Members = ids.Reverse() }, Admin);
             Assert.Equal(new[] { "b", "a" }, Videos(library).Select(x => (string)x["Title"]));
             Post("solnoro/api/videofenmevel/Organize", new { Members = ids });
             Assert.Equal(new[] { "a", "b" }, Get("solnoro/api/videofenmevel/Query?LibraryID=" + library)["Videos"].Select(x => (string)x["Title"]));
 
-            Post("solnoro/api/video/Settings", new { AllowedExtensions = "webm", MaxAllowedSize = 5, CachePath = "c", Directory = "d" });
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/video/Settings", As("ana@mail.example"), new { AllowedExtensions = "webm", MaxAllowedSize = 5, CachePath = "c", Directory = "d" }).StatusCode);
+            Assert.NotNull(Post("solnoro/api/video/Settings", new { AllowedExtensions = "webm", MaxAllowedSize = 0, CachePath = "c", Directory = "d" }, Admin)["Errors"]["model.MaxAllowedSize"]);
+            Post("solnoro/api/video/Settings", new { AllowedExtensions = "webm", MaxAllowedSize = 5, CachePath = "c", Directory = "d" }, Admin);
             Assert.Equal("webm", (string)Get("solnoro/api/video/Settings")["AllowedExtensions"]);
-            Get("solnoro/api/video/RemoveSettings");
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/video/RemoveSettings", null).StatusCode);
+            Post("solnoro/api/video/RemoveSettings", null, Admin);
             Assert.Equal("mp4,webm,ogv,avi,zip", (string)Get("solnoro/api/video/Settings")["AllowedExtensions"]);
         }
 
@@ -109,7 +118,9 @@ namespace Solnoro.Tests.Media
             Post("solnoro/api/video/SaveYouTubeVideo", new { LibraryID = library, Videos = Get("solnoro/api/video/SearchYoutTube?q=football") });
             var folder = MediaService.GetCollectionPath(Service<LibraryService>().GetById(library));
 
-            Assert.True((bool)Get("solnoro/api/video/RemoveLibrary/" + library)["Success"]);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/video/RemoveLibrary/" + library, Admin).StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/video/RemoveLibrary/" + library, As("ana@mail.example")).StatusCode);
+            Assert.True((bool)Post("solnoro/api/video/RemoveLibrary/" + library, null, Admin)["Success"]);
 
             Assert.Empty(Service<VideoService>().GetForLibrary(library));
             Assert.Null(Service<LibraryService>().GetById(library));

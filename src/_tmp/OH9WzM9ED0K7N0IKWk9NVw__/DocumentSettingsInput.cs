@@ -3,7 +3,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Documents {
     using System.Runtime.Serialization;
     public class DocumentSettingsInput {
         [Required(ErrorMessage = "utility.extensions_required")]
-        [RegularExpression("^(([a-zA-Z0-9]+),?)+$", ErrorMessage = "utility.extensions_invalid")]
+        [RegularExpression("^[a-zA-Z0-9]+(,[a-zA-Z0-9]+)*,?$", ErrorMessage = "utility.extensions_invalid")]
         public string AllowedExtensions { get; set; }
         [Range(1, int.MaxValue, ErrorMessage = "utility.maxsize_required"), DataMember(IsRequired = true)]
         public int MaxAllowedSize { get; set; }

@@ -41,7 +41,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
     public ActionResult Upload(DocumentUploadModel model)
     {
       List<ErrorModel> errors = new List<ErrorModel>();
-      if (model.File.ContentLength > _service.Settings.MaxAllowedSize)
+      if (model.File != null && model.File.ContentLength > _service.Settings.MaxAllowedSize)
       {
         errors.Add(new ErrorModel
         {
@@ -54,7 +54,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
       var bo = false;
       foreach (var item in allowedExtenstions)
       {
-        if (model.File.FileName.EndsWith(item))
+        if (model.File != null && model.File.FileName.EndsWith(item))
           bo = true;
       }
       if (!bo)
@@ -72,7 +72,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
           var library = _libraryService.GetById(model.LibraryID);
           
           var count = 1;
-          var fileName = Path.Combine(library.Directory(), model.File.FileName);
+          var fileName = Path.Combine(library.Directory(), Path.GetFileName(model.File.FileName));
           var fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName);
           var extension = Path.GetExtension(fileName);
           while (System.IO.File.Exists(fileName))
@@ -93,22 +93,25 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
               document = new DocumentItem
               {
                 FileName = zipFileName,
-                Title = model.File.FileName.TitleFromFileName(),
+                Title = zipFileName.TitleFromFileName(),
                 Extension = zipFileExtension,
                 CreatedBy = User.Identity.Name,
                 Library = library
               };
 
+              bo = true;
               foreach (var item in allowedExtenstions)
               {
                 if (zipFile.EndsWith(item))
                 {
                   bo = false;
                   _service.Save(document);
+                  break;
                 }
               }
               if (bo)
               {
+                _service.DeleteFile(document);
                 _service.DeleteDocument(document);
                 errors.Add(new ErrorModel
                 {
@@ -125,7 +128,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
           {
             var document = new DocumentItem
             {
-              FileName = model.File.FileName,
+              FileName = Path.GetFileName(fileName),
               Title = model.File.FileName.TitleFromFileName(),
               Extension = Path.GetExtension(model.File.FileName),
               CreatedBy = User.Identity.Name,
@@ -185,7 +188,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
           _service.DeleteFile(document);
 
           var count = 1;
-          var fileName = Path.Combine(document.Library.Directory(), model.File.FileName);
+          var fileName = Path.Combine(document.Library.Directory(), Path.GetFileName(model.File.FileName));
           var fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName);
           var extension = Path.GetExtension(fileName);
           while (System.IO.File.Exists(fileName))
@@ -195,7 +198,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
           }
           model.File.SaveAs(fileName);
 
-          document.FileName = model.File.FileName;
+          document.FileName = Path.GetFileName(fileName);
           document.Title = model.File.FileName.TitleFromFileName();
           document.Extension = Path.GetExtension(model.File.FileName);
         }

@@ -54,7 +54,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
 
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage RemoveLibrary(Guid id)
         {
             var lib = _libraryService.GetById(id);
@@ -96,6 +97,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Organize(OrganizeInput input)
         {
             _videoService.Organize(input.Members);
@@ -121,7 +123,9 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             return Request.CreateResponse<VideoSettingsModel>(HttpStatusCode.OK, model);
         }
 
+        [Filters.ModelValidationFilter]
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage Settings(VideoSettingsInput model)
         {
             var options = _videoService.Settings;
@@ -133,7 +137,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             return Request.CreateResponse<VideoSettingsModel>(HttpStatusCode.OK, updatedModel);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage RemoveSettings()
         {
             _videoService.Settings.Delete();

@@ -88,7 +88,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 					}
 
 					model.File.SaveAs( path );
-					if( extension == ".zip" )
+					if( extension.ToLower() == ".zip" )
 				{
 					var ar = ArchiveHelper.Extract( path, library.Directory(), null, true );
 					foreach( var a in  ar )

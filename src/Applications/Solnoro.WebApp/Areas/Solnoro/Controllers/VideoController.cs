@@ -44,7 +44,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
         public ActionResult Upload(VideoUploadModel model)
         {
             var errorList = new List<ErrorModel>();
-            if(model.File.ContentLength > _videoService.Settings.MaxAllowedSize)
+            if(model.File != null && model.File.ContentLength > _videoService.Settings.MaxAllowedSize)
                 errorList.Add(new ErrorModel { Key = "MaxSize", Value = "This file is larger then is allowed!" });
 
             string[] allowedExtensions=_videoService.Settings.AllowedExtensions.Split(',');
@@ -52,7 +52,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
             bool isValidExtensions = false;
             foreach (var extension in allowedExtensions)
             {
-                if (model.File.FileName.ToLower().EndsWith(extension))
+                if (model.File != null && model.File.FileName.ToLower().EndsWith(extension))
                     isValidExtensions = true;
             }
 
@@ -66,7 +66,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
                 {
                     Library library = _libraryService.GetById(model.LibraryID);
                     int i = 1;
-                    string filePath = Path.Combine(library.Directory(), model.File.FileName);
+                    string filePath = Path.Combine(library.Directory(), Path.GetFileName(model.File.FileName));
 
                     string fileName = Path.GetFileNameWithoutExtension(filePath);
                     string extension = Path.GetExtension(filePath);
@@ -78,11 +78,16 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
                     }
                     model.File.SaveAs(filePath);
 
-                    if (extension == ".zip")
+                    if (extension.ToLower() == ".zip")
                     {
                         IList<string> files = ArchiveHelper.Extract(filePath, library.Directory());
                         foreach (var file in files)
                         {
+                            if (!Array.Exists(allowedExtensions, x => file.ToLower().EndsWith(x)) || new FileInfo(file).Length > _videoService.Settings.MaxAllowedSize)
+                            {
+                                System.IO.File.Delete(file);
+                                continue;
+                            }
 
                             VideoItem videoItem = new VideoItem { FileName = Path.GetFileName(file), Title = Path.GetFileName(file).TitleFromFileName(), Extension = Path.GetExtension(file), CreatedBy = User.Identity.Name, Library = library };
                             _videoService.Save(videoItem);
@@ -91,7 +96,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
                     }
                     else
                     {
-                        VideoItem videoItem = new VideoItem { FileName = model.File.FileName, Title = model.File.FileName.TitleFromFileName(), Extension = Path.GetExtension(model.File.FileName), CreatedBy = User.Identity.Name, Library = library };
+                        VideoItem videoItem = new VideoItem { FileName = Path.GetFileName(filePath), Title = model.File.FileName.TitleFromFileName(), Extension = Path.GetExtension(model.File.FileName), CreatedBy = User.Identity.Name, Library = library };
                         _videoService.Save(videoItem);
                     }
                 }
@@ -145,7 +150,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 
                 //save new file
                 int i = 1;
-                string filePath = Path.Combine(videoItem.Library.Directory(), model.File.FileName);
+                string filePath = Path.Combine(videoItem.Library.Directory(), Path.GetFileName(model.File.FileName));
 
                 string fileName = Path.GetFileNameWithoutExtension(filePath);
                 string extension = Path.GetExtension(filePath);
@@ -156,7 +161,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 
                 }
                     model.File.SaveAs(filePath);
-                videoItem.FileName = model.File.FileName;
+                videoItem.FileName = Path.GetFileName(filePath);
                     videoItem.Title = model.Title;
                     videoItem.Extension = Path.GetExtension(model.File.FileName);
                 }

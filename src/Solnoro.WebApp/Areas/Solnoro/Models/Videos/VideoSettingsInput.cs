@@ -7,7 +7,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Videos
 {
     public class VideoSettingsInput
     {
-        [DR (ErrorMessage = "utility.extensions_required"), DRE ("^(([a-zA-Z0-9]+),?)+$", ErrorMessage = "utility.extensions_invalid")]
+        [DR (ErrorMessage = "utility.extensions_required"), DRE ("^[a-zA-Z0-9]+(,[a-zA-Z0-9]+)*,?$", ErrorMessage = "utility.extensions_invalid")]
         public string AllowedExtensions { get; set; }
 
         [DRG (1, int.MaxValue, ErrorMessage = "utility.maxsize_required"), DataMember (IsRequired = true)]

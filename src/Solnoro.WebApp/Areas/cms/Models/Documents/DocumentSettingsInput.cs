@@ -6,7 +6,7 @@ namespace Solnoro.WebApp.Areas.cms.Models.Documents
     public class DocumentSettingsInput
     {
         [Required(ErrorMessage = "utility.extensions_required")]
-        [RegularExpression("^(([a-zA-Z0-9]+),?)+$", ErrorMessage = "utility.extensions_invalid")]
+        [RegularExpression("^[a-zA-Z0-9]+(,[a-zA-Z0-9]+)*,?$", ErrorMessage = "utility.extensions_invalid")]
         public string AllowedExtensions { get; set; }
 
         [DataMember(IsRequired = true)]

@@ -47,6 +47,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         }
 
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Organize(OrganizeInput input)
         {
             _documentService.Organize(input.Members);
@@ -62,7 +63,9 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             return Request.CreateResponse(HttpStatusCode.OK, model);
         }
 
+        [Filters.ModelValidationFilter]
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage Settings(DocumentSettingsInput model)
         {
             var settings = _documentService.Settings;
@@ -75,7 +78,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             return Request.CreateResponse(HttpStatusCode.OK, resultModel);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage RemoveSettings()
         {
             _documentService.Settings.Delete();
