@@ -88,6 +88,15 @@ namespace Solnoro.Tests
             return controller;
         }
 
+        /// <summary>
+        /// Runs an action through MVC's invoker, filters included, as an anonymous visitor; gives the status code.
+        /// </summary>
+        protected static int Anonymous<T>(string action) where T : System.Web.Mvc.Controller
+        {
+            new ControllerActionInvoker().InvokeAction(Controller<T>().ControllerContext, action);
+            return HttpContext.Current.Response.StatusCode;
+        }
+
         protected static IPrincipal As(string name, params string[] roles)
         {
             return new GenericPrincipal(new GenericIdentity(name), roles);

@@ -36,6 +36,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         }
 
         [HttpGet]
+        [Authorize(Roles = "Administrator,Administrators")]
         public JsonResult SetCulture(string culture)
         {
             ConfigHelper.LocalizationSection.Cultures.DefaultCulture = culture;
@@ -78,6 +79,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         }
 
         [HttpGet]
+        [Authorize(Roles = "Administrator,Administrators")]
         public JsonResult SetCulture(string culture)
         {
             ConfigHelper.LocalizationSection.Cultures.DefaultCulture = culture;

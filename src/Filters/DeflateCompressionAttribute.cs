@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Net.Http;
 using System.Web.Http.Filters;
 using Solnoro.WebApp.Areas.cms.Helpers;
@@ -8,8 +10,9 @@ namespace Solnoro.WebApp.Areas.cms.Filters
     {
         public override void OnActionExecuted(HttpActionExecutedContext actContext)
         {
-            
-          
+            // Only a response that the client accepts deflated is compressed; a failed action has none
+            if (actContext.Response == null || !actContext.Request.Headers.AcceptEncoding.Any(x => x.Value.Equals("deflate", StringComparison.OrdinalIgnoreCase)))
+                return;
             HttpContent oldContent = actContext.Response.Content;
             byte[] result = oldContent == null ? null : oldContent.ReadAsByteArrayAsync().Result;
             byte[] compressed = result == null ? new byte[] { } : CompressionHelper.DeflateByte(result);

@@ -32,7 +32,7 @@ namespace Solnoro.WebApp.Areas.cms.Filters
             if (!string.IsNullOrEmpty(ErrorMessage))
                 base.ErrorMessage = ErrorMessage;
 
-            return (condMet && value == null) ? new ValidationResult(ErrorMessage) : null;
+            return (condMet && value == null) ? new ValidationResult(FormatErrorMessage(validationContext.DisplayName)) : null;
         }
     }
 }

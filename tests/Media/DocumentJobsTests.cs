@@ -111,7 +111,7 @@ namespace Solnoro.Tests.Media
             Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/document/Organize", null, new { Members = ids }).StatusCode);
             Post("solnoro/api/document/Organize", new { Members = new[] { ids.Single(x => x != ids.First()), ids.First() } }, Admin);
             var order = Documents(library).Select(x => (string)x["ID"]).ToList();
-            Post("solnoro/api/documentfenmevel/Organize", new { Members = Enumerable.Reverse(order).ToArray() });
+            Post("solnoro/api/documentfenmevel/Organize", new { Members = Enumerable.Reverse(order).ToArray() }, Admin);
 
             Assert.Equal(new[] { ids[1], ids[0] }, order);
             Assert.Equal(new[] { "b", "a" }, Get("solnoro/api/documentfenmevel/Query?LibraryType=records")["Items"].Select(x => (string)x["Title"]));
@@ -126,7 +126,9 @@ namespace Solnoro.Tests.Media
             Assert.NotNull(Post("solnoro/api/document/Settings", new { AllowedExtensions = "pdf", MaxAllowedSize = 0, CachePath = "", Directory = "d" }, Admin)["Errors"]["model.MaxAllowedSize"]);
             Post("solnoro/api/document/Settings", new { AllowedExtensions = "pdf", MaxAllowedSize = 5, CachePath = "c", Directory = "d", GeneralPageSize = 7 }, Admin);
             Assert.Equal(7, (int)Get("solnoro/api/documentfenmevel/Settings")["GeneralPageSize"]);
-            Post("solnoro/api/documentfenmevel/Settings", new { AllowedExtensions = "txt", MaxAllowedSize = 5, CachePath = "c", Directory = "d", GeneralPageSize = 3 });
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/documentfenmevel/Settings", null, new { AllowedExtensions = "txt", MaxAllowedSize = 5, CachePath = "c", Directory = "d" }).StatusCode);
+            Assert.NotNull(Post("solnoro/api/documentfenmevel/Settings", new { AllowedExtensions = "txt", MaxAllowedSize = 0, CachePath = "c", Directory = "d" }, Admin)["Errors"]["model.MaxAllowedSize"]);
+            Post("solnoro/api/documentfenmevel/Settings", new { AllowedExtensions = "txt", MaxAllowedSize = 5, CachePath = "c", Directory = "d", GeneralPageSize = 3 }, Admin);
             Assert.Equal("txt", (string)Get("solnoro/api/document/Settings")["AllowedExtensions"]);
 
             Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/document/RemoveSettings", Admin).StatusCode);

@@ -107,7 +107,8 @@ namespace Solnoro.Tests.Media
             Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/image/Organize", null, new { Members = ids.Reverse() }).StatusCode);
             Post("solnoro/api/image/Organize", new { Members = ids.Reverse() }, Admin);
             Assert.Equal(new[] { "b", "a" }, Images(library).Select(x => (string)x["Title"]));
-            Post("solnoro/api/imagefenmevel/Organize", new { Members = ids });
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/imagefenmevel/Organize", null, new { Members = ids }).StatusCode);
+            Post("solnoro/api/imagefenmevel/Organize", new { Members = ids }, Admin);
             Assert.Equal(new[] { "a", "b" }, Get("solnoro/api/imagefenmevel/Query?LibraryID=" + library)["Images"].Select(x => (string)x["Title"]));
             Assert.Equal(2, Get("solnoro/api/imagefenmevel/QueryAll").Count());
             Assert.Empty(Get("solnoro/api/imagefenmevel/QueryGallery?LibraryID=" + library)["Images"]);

@@ -98,7 +98,7 @@ namespace Solnoro.Tests.Media
             Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/video/Organize", null, new { Members = ids }).StatusCode);
             Post("solnoro/api/video/Organize", new { Members = ids.Reverse() }, Admin);
             Assert.Equal(new[] { "b", "a" }, Videos(library).Select(x => (string)x["Title"]));
-            Post("solnoro/api/videofenmevel/Organize", new { Members = ids });
+            Post("solnoro/api/videofenmevel/Organize", new { Members = ids }, Admin);
             Assert.Equal(new[] { "a", "b" }, Get("solnoro/api/videofenmevel/Query?LibraryID=" + library)["Videos"].Select(x => (string)x["Title"]));
 
             Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/video/Settings", As("ana@mail.example"), new { AllowedExtensions = "webm", MaxAllowedSize = 5, CachePath = "c", Directory = "d" }).StatusCode);

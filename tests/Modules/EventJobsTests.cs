@@ -65,6 +65,7 @@ namespace Solnoro.Tests.Modules
             Service<Cms.Modules.Events.Core.EventService>().Save(past);
 
             Assert.Equal("Coming", (string)Get("solnoro/api/eventfenmevel/Query")["Items"].Single()["Title"]);
+            Assert.Equal(1, (int)Get("solnoro/api/eventfenmevel/Query")["Count"]);
             Assert.Equal("Coming", (string)Get("solnoro/api/eventfenmevel/Get/" + coming)["Title"]);
         }
 

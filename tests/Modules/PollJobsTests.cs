@@ -104,12 +104,15 @@ namespace Solnoro.Tests.Modules
             var answer = CreateAnswer(question, "Mostar");
 
             Assert.Equal("Active", (string)Get("solnoro/api/pollfenmevel/Query")["Items"].Single()["Title"]);
+            Assert.Equal(1, (int)Get("solnoro/api/pollfenmevel/Query")["Count"]);
             Assert.Equal(question, (string)Get("solnoro/api/pollfenmevel/GetQuestioniByPollId?pollId=" + active).Single()["ID"]);
             Assert.Equal("Which town?", (string)Get("solnoro/api/pollfenmevel/QuestionForEdit/" + question)["Title"]);
             Assert.Equal(answer, (string)Get("solnoro/api/pollfenmevel/GetAnswerByQuestionId?questionId=" + question).Single()["ID"]);
             Assert.Equal("Mostar", (string)Get("solnoro/api/pollfenmevel/AnswerForEdit/" + answer)["Title"]);
 
-            Get("solnoro/api/pollfenmevel/Delete/" + active);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, Send(HttpMethod.Get, "solnoro/api/pollfenmevel/Delete/" + active, Admin).StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/pollfenmevel/Delete/" + active, null).StatusCode);
+            Post("solnoro/api/pollfenmevel/Delete/" + active, null, Admin);
             Assert.Equal(1, (int)Get("solnoro/api/poll/Query", Admin)["Count"]);
         }
     }

@@ -34,15 +34,6 @@ namespace Solnoro.Tests.Pages
             return Service<SiteService>().GetCurrent().Root;
         }
 
-        /// <summary>
-        /// Runs an action through MVC's invoker, filters included, as an anonymous visitor; gives the status code.
-        /// </summary>
-        private static int Anonymous<T>(string action) where T : System.Web.Mvc.Controller
-        {
-            new ControllerActionInvoker().InvokeAction(Controller<T>().ControllerContext, action);
-            return HttpContext.Current.Response.StatusCode;
-        }
-
         [Fact]
         public void Install_and_create_start_a_new_empty_store()
         {
@@ -145,7 +136,8 @@ namespace Solnoro.Tests.Pages
             Assert.Empty(Get("solnoro/api/pagefenmevel/Top?tip=" + PageType.External.Value)["Items"]);
             Assert.Equal(home.ID.ToString(), (string)Get("solnoro/api/pagefenmevel/GetForEdit/" + about.ID)["ParentID"]);
 
-            Post("solnoro/api/pagefenmevel/Reorder", new { Pages = new object[] { new { ID = about.ID.ToString(), Children = new[] { new { ID = home.ID.ToString() } } } } });
+            Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "solnoro/api/pagefenmevel/Reorder", null, new { Pages = new object[0] }).StatusCode);
+            Post("solnoro/api/pagefenmevel/Reorder", new { Pages = new object[] { new { ID = about.ID.ToString(), Children = new[] { new { ID = home.ID.ToString() } } } } }, Admin);
 
             Assert.Equal("home", (string)Get("solnoro/api/pagefenmevel/Top?tip=1&parentID=" + about.ID)["Items"].Single()["Alias"]);
         }

@@ -51,6 +51,9 @@ namespace Solnoro.Tests.Users
         {
             Controller<AppController>().SetCulture("en");
             Assert.Equal("en", ConfigHelper.LocalizationSection.Cultures.DefaultCulture);
+            Assert.Equal(401, Anonymous<CmsApp>("SetCulture"));
+            Assert.Equal(401, Anonymous<En>("SetCulture"));
+            Assert.Equal("en", ConfigHelper.LocalizationSection.Cultures.DefaultCulture);
             Controller<CmsApp>().SetCulture("de");
             Controller<En>().SetCulture("fr");
             Assert.Equal("fr", ConfigHelper.LocalizationSection.Cultures.DefaultCulture);

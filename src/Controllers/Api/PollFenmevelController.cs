@@ -37,6 +37,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
         public PageResult<PollListModel> Query([FromUri] PollQueryInput input)
         {
             var query = Mapper.Map<PollQueryInput, PollQuery>(input, PollQuery.Default) ?? PollQuery.Default;
+            query.Status = WorkflowStatus.Aktivan;
             
            
             var pages = _pollService.Search(query);
@@ -50,7 +51,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
             };
         }
 
-        [HttpGet]
+        [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage Delete(Guid id)
         {
             var poll = ((PollService) _pollService).GetById(id);

@@ -45,6 +45,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         }
 
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Organize(OrganizeInput input){
             _videoService.Organize(input.Members);
             return Request.CreateResponse(HttpStatusCode.OK);

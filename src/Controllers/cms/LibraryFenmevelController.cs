@@ -72,11 +72,11 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         public PageResult<LibraryListModel> GetByLibraryTypePage(Guid librarytype, int page)
         {
 
-            var future = _libraryService.GetByLibraryType(librarytype);
-            var item = future.ToList().Where(x=>x.Title != null).Skip((page - 1) * 10).Take(10).ToList();
+            var future = _libraryService.GetByLibraryType(librarytype).Where(x=>x.Title != null).ToList();
+            var item = future.Skip((page - 1) * 10).Take(10).ToList();
 
             var result = Mapper.Map<IList<Library>, IList<LibraryListModel>>(item.ToList());
-            return new PageResult<LibraryListModel> { Items = result, Count = future.Count() };
+            return new PageResult<LibraryListModel> { Items = result, Count = future.Count };
         }
 
         [HttpGet]

@@ -70,6 +70,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         public HttpResponseMessage GetForEdit(Guid id)
         {
             var page = _pageService.GetById(id);
+            if (page == null)
+                return Request.CreateResponse(HttpStatusCode.NotFound);
 
             var result = Mapper.Map<Page, PageModel>(page);
 
@@ -80,6 +82,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         }
 
         [HttpPost]
+        [Authorize]
         public HttpResponseMessage Reorder(PageReorderListModel model)
         {
             ReorderPage(model.Pages);

@@ -26,6 +26,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         public PageResult<Models.Events.EventListModel> Query([FromUri] EventQueryInput input)
         {
             var mappedQuery = AutoMapper.Mapper.Map<EventQueryInput, Cms.Modules.Events.Core.EventQuery>(input, Cms.Modules.Events.Core.EventQuery.Default) ?? Cms.Modules.Events.Core.EventQuery.Default;
+            if (mappedQuery.EndsOnFrom == null || mappedQuery.EndsOnFrom < DateTime.Now)
+                mappedQuery.EndsOnFrom = DateTime.Now;
             var libs = _eventService.Search(mappedQuery);
             var emptyFenmevel = libs.ToList().Where(x => x.Title != null).Where(x => x.EndsOn >= DateTime.Now);
             var items = AutoMapper.Mapper.Map<IList<Cms.Modules.Events.Event>, IList<Models.Events.EventListModel>>(emptyFenmevel.ToList()); 

@@ -53,7 +53,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
                  return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Newsletter, NewsletterListModel>(newsletterentity));
             }
             else
-            return Request.CreateResponse(HttpStatusCode.OK, new { Success = true, Errors = errors });
+            return Request.CreateResponse(HttpStatusCode.OK, new { Success = false, Errors = errors });
 
         }
 

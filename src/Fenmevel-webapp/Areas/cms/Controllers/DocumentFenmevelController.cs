@@ -69,8 +69,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         [HttpGet]
         public PageResult<Models.Documents.DocumentListModel> GetDocumentsByLibraryType(string type, int page)
         {
-            var documents = _documentService.GetDocumentsByLibraryType(type);
-            var result = documents.ToList().Where(x => x.Title != null).Skip((page - 1) * 10).Take(10).ToList();
+            var documents = _documentService.GetDocumentsByLibraryType(type).Where(x => x.Title != null).ToList();
+            var result = documents.Skip((page - 1) * 10).Take(10).ToList();
             var query = AutoMapper.Mapper.Map<IList<DocumentItem>, IList<DocumentListModel>>(result.ToList());
             return new PageResult<DocumentListModel>
             {
@@ -82,6 +82,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         }
         
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Organize(OrganizeInput input)
         {
             _documentService.Organize(input.Members);
@@ -96,7 +97,9 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
             return Request.CreateResponse(HttpStatusCode.OK, model);
         }
 
+        [ModelValidationFilter]
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage Settings(DocumentSettingsInput model)
         {
             var settings = _documentService.Settings;

@@ -34,7 +34,7 @@ namespace Solnoro.Cms.Modules.Polls.Core
         public IEnumerable<Poll> Search(PollQuery query)
         {
             var polls = _polls.All.Where(x => x.Title.Like(query.Title) && x.Summary.Like(query.Summary)
-                && (query.PollID == null || x.ID == query.PollID));
+                && (query.PollID == null || x.ID == query.PollID) && (query.Status == null || x.Status == query.Status));
             return polls.Page(query).Select(Counted).ToList();
         }
 

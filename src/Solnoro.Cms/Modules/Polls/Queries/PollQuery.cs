@@ -1,4 +1,5 @@
 using System;
+using Solnoro.Cms.Core.Domain;
 using Solnoro.Framework.Data;
 
 namespace Solnoro.Cms.Modules.Polls.Queries
@@ -15,5 +16,10 @@ namespace Solnoro.Cms.Modules.Polls.Queries
         public string Summary { get; set; }
 
         public Guid? PollID { get; set; }
+
+        /// <summary>
+        /// The status of the polls to find; null for every status.
+        /// </summary>
+        public WorkflowStatus Status { get; set; }
     }
 }

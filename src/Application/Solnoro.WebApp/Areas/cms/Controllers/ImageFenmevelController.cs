@@ -109,6 +109,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
             return Request.CreateResponse(HttpStatusCode.OK, model);
         }
         [HttpPost]
+        [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Organize(OrganizeInput input)
         {
             _imageService.Organize(input.Members);

@@ -71,7 +71,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
             return new PageResult<LabelListModel>
             {
                 Items = model,
-                Count = labels.Count()
+                Count = namedLabels.Count()
             };
         }
         #endregion

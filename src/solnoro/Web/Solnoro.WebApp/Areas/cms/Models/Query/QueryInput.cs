@@ -14,7 +14,7 @@ namespace Solnoro.WebApp.Areas.cms.Models.Query
 
         public PagerInfo Paging
         {
-            get { return new PagerInfo(Page); }
+            get { return Size > 0 ? new PagerInfo(Page) { PageSize = Size } : new PagerInfo(Page); }
         }
 
         public SortingInfo Sorting
