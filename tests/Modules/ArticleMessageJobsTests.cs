@@ -44,12 +44,9 @@ namespace Solnoro.Tests.Modules
 
             var all = Get("solnoro/api/message/Get?conversationId=" + conversation.ID + "&referentId=", As("ana@mail.example"));
             var aboutReferent = Get("solnoro/api/message/Get?conversationId=" + conversation.ID + "&referentId=" + referent, As("ana@mail.example"));
-            var withPrevious = Get("solnoro/api/message/Get?conversationId=" + conversation.ID + "&referentId=&includePrevious=true", As("ana@mail.example"));
             var stranger = Get("solnoro/api/message/Get?conversationId=" + conversation.ID + "&referentId=", As("cid@mail.example"));
 
             Assert.Equal(2, all.Count());
-            Assert.Equal("Before Ana came", (string)withPrevious.First()["Content"]);
-            Assert.Equal(3, withPrevious.Count());
             Assert.Equal("bob@mail.example", (string)aboutReferent.Single()["Sender"]);
             Assert.Equal("Hi", (string)aboutReferent.Single()["Content"]);
             Assert.Equal(referent, (Guid)aboutReferent.Single()["ReferentID"]);

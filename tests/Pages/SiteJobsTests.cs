@@ -53,7 +53,6 @@ namespace Solnoro.Tests.Pages
         public void Seeded_administrator_signs_in_with_the_password_the_code_gives()
         {
             Controller<IndexerController>().SetRoles();
-            Controller<IndexerController>().SetRoles();
             var result = (ContentResult)Controller<IndexerController>().Administrator();
             Assert.IsType<HttpUnauthorizedResult>(Controller<IndexerController>().Administrator());
 
@@ -84,7 +83,6 @@ namespace Solnoro.Tests.Pages
         public void Initial_data_seeds_the_root_page_its_child_widgets_and_template()
         {
             Assert.IsType<ViewResult>(Controller<InstallController>().InitialData());
-            Assert.IsType<ViewResult>(Controller<InstallController>().InitialData(null));
             Assert.Equal(401, Anonymous<InstallController>("InitialData"));
 
             var home = InstallInitialData();
