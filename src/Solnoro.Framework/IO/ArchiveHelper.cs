@@ -19,10 +19,11 @@ namespace Solnoro.Framework.IO
                 zip.Password = password;
                 foreach (var entry in zip)
                 {
-                    if (entry.IsDirectory || !Path.GetFullPath(Path.Combine(folder, entry.FileName)).StartsWith(folder))
+                    var path = Path.GetFullPath(Path.Combine(folder, entry.FileName));
+                    if (entry.IsDirectory || !path.StartsWith(folder))
                         continue;
                     entry.Extract(targetDirectory, overwrite ? ExtractExistingFileAction.OverwriteSilently : ExtractExistingFileAction.DoNotOverwrite);
-                    files.Add(Path.GetFullPath(Path.Combine(targetDirectory, entry.FileName)));
+                    files.Add(path);
                 }
             }
             return files;
