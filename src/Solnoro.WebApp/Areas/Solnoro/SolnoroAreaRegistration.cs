@@ -2,7 +2,7 @@ using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Routing;
 
-namespace Solnoro.WebApp.Areas
+namespace Solnoro.WebApp.Areas.Solnoro
 {
     public class SolnoroAreaRegistration : AreaRegistration 
     {

@@ -27,12 +27,12 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
         {
             var user = _userService.Get(User.Identity.Name);
             var model = Mapper.Map<User, UserModel>(user);
-            var modelTest = new AppModel
+            var appModel = new AppModel
             {
                 User = model
             };
 
-            return View(modelTest);
+            return View(appModel);
         }
 
         [HttpGet]
@@ -45,8 +45,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
         [HttpGet]
         public ActionResult Json()
         {
-          var imageItem = _imageService.GetAll();
-          return Json(imageItem, JsonRequestBehavior.AllowGet);
+          var images = _imageService.GetAll();
+          return Json(images, JsonRequestBehavior.AllowGet);
         }
     }
 }

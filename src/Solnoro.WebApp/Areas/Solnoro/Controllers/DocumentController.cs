@@ -50,9 +50,9 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
         });
       }
 
-      var allowedExtenstions = _service.Settings.AllowedExtensions.Split(',');
+      var allowedExtensions = _service.Settings.AllowedExtensions.Split(',');
       var bo = false;
-      foreach (var item in allowedExtenstions)
+      foreach (var item in allowedExtensions)
       {
         if (model.File != null && model.File.FileName.EndsWith(item))
           bo = true;
@@ -100,7 +100,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
               };
 
               bo = true;
-              foreach (var item in allowedExtenstions)
+              foreach (var item in allowedExtensions)
               {
                 if (zipFile.EndsWith(item))
                 {
@@ -151,7 +151,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
       if (model.File != null)
       if (model.File.ContentLength > _service.Settings.MaxAllowedSize)
         errors.Add(new ErrorModel { Key = "MaxSize", Value = "The image must be less than 3MB" });
-      var allowedExtenstions = _service.Settings.AllowedExtensions.Split(',');
+      var allowedExtensions = _service.Settings.AllowedExtensions.Split(',');
 
       if (errors.Count == 0)
       {
@@ -168,7 +168,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
         if (model.File != null)
         {
           var bo = false;
-          foreach (var item in allowedExtenstions)
+          foreach (var item in allowedExtensions)
           {
             if (model.File.FileName.EndsWith(item))
               bo = true;

@@ -14,7 +14,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Filters
         public EqualAttribute(string otherProperty, string errorMessage = null)
         {
             this.OtherProperty = otherProperty;
-            this.ErrorMessage = errorMessage ?? string.Format("Not equal"); 
+            this.ErrorMessage = errorMessage ?? "Not equal"; 
         }
 
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)

@@ -57,8 +57,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [HttpGet]
         public EventModel Get(Guid id)
         {
-            var eventa = _eventService.GetById(id);
-            return Mapper.Map<Event, EventModel>(eventa);
+            var eventItem = _eventService.GetById(id);
+            return Mapper.Map<Event, EventModel>(eventItem);
         }
 
         [HttpPost]
@@ -80,22 +80,22 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             if (errors.Count > 0)
                 return Request.CreateResponse(HttpStatusCode.OK, new { errors = errors });
 
-            var eventa = new Event();
-            Mapper.Map<EventCreateInput, Event>(model, eventa);
-            eventa.Status = global::Solnoro.Cms.Core.Domain.WorkflowStatus.Draft;
-            eventa.Labels.Clear();
+            var eventItem = new Event();
+            Mapper.Map<EventCreateInput, Event>(model, eventItem);
+            eventItem.Status = global::Solnoro.Cms.Core.Domain.WorkflowStatus.Draft;
+            eventItem.Labels.Clear();
 
             foreach (var label in model.Labels)
             {
                 if (label != null)
                 {
-                    eventa.Labels.Add(_labelService.GetById(new Guid(label)));
+                    eventItem.Labels.Add(_labelService.GetById(new Guid(label)));
                 }
             }
          
             try
             {
-                eventa.Alias = this._eventService.GenerateAlias(string.IsNullOrWhiteSpace(model.Alias) ? model.Title : model.Alias);
+                eventItem.Alias = this._eventService.GenerateAlias(string.IsNullOrWhiteSpace(model.Alias) ? model.Title : model.Alias);
             }
             catch (AliasException)
             {
@@ -103,9 +103,9 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
                 return Request.CreateResponse(HttpStatusCode.OK, new { errors = errors });
             }
 
-            _eventService.Save(eventa);
+            _eventService.Save(eventItem);
 
-            return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Event, EventModel>(eventa));
+            return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Event, EventModel>(eventItem));
         }
 
         [HttpPost]
@@ -190,8 +190,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [HttpGet]
         public EventModel GetEdit(Guid id)
         {
-            var eventa = _eventService.GetByIdForEditing(id);
-            return Mapper.Map<Event, EventModel>(eventa);
+            var eventItem = _eventService.GetByIdForEditing(id);
+            return Mapper.Map<Event, EventModel>(eventItem);
         }
 
         [ModelValidationFilter]
@@ -213,21 +213,21 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             if (errors.Count > 0)
                 return Request.CreateResponse(HttpStatusCode.OK, new { errors = errors });
 
-            var eventa = _eventService.GetById(model.Id);
-            Mapper.Map<EventEditInput, Event>(model, eventa);
+            var eventItem = _eventService.GetById(model.Id);
+            Mapper.Map<EventEditInput, Event>(model, eventItem);
 
-            eventa.Labels.Clear();
+            eventItem.Labels.Clear();
 
             foreach (string label in model.Labels)
             {
-                eventa.Labels.Add(_labelService.GetById(new Guid(label)));
+                eventItem.Labels.Add(_labelService.GetById(new Guid(label)));
             }
 
-            if (eventa.StartsOn <= DateTime.Today) eventa.Status = global::Solnoro.Cms.Core.Domain.WorkflowStatus.Live;
+            if (eventItem.StartsOn <= DateTime.Today) eventItem.Status = global::Solnoro.Cms.Core.Domain.WorkflowStatus.Live;
 
-            _eventService.Save(eventa);
+            _eventService.Save(eventItem);
 
-            return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Event, EventModel>(eventa));
+            return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Event, EventModel>(eventItem));
         }
 
         [HttpPost]
@@ -245,8 +245,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Delete(Guid id)
         {
-            var eventa = _eventService.GetById(id);
-            _eventService.Delete(eventa);
+            var eventItem = _eventService.GetById(id);
+            _eventService.Delete(eventItem);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 

@@ -52,12 +52,11 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             const string type = "eImage";
             query.TypeName = type;
             var images = _imageService.Search(query).ToList();
-            var x = images.Where(x0 => x0.Library.Type.Name == type);
-            x.ToList();
+            var filtered = images.Where(image => image.Library.Type.Name == type);
             var result = new ImageListWrapper
             {
                 Library = AutoMapper.Mapper.Map<Library, LibraryListModel>(library),
-                Images = AutoMapper.Mapper.Map<IEnumerable<ImageItem>, IList<ImageListModel>>(x),
+                Images = AutoMapper.Mapper.Map<IEnumerable<ImageItem>, IList<ImageListModel>>(filtered),
                 Paging = query.Paging
             };
             return Request.CreateResponse(HttpStatusCode.OK, result);
@@ -75,12 +74,11 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             const string type = "Image";
             query.TypeName = type;
             var images = _imageService.Search(query).ToList();
-            var x = images.Where(x0 => x0.Library.Type.Name == type);
-            x.ToList();
+            var filtered = images.Where(image => image.Library.Type.Name == type);
             var result = new ImageListWrapper
             {
                 Library = AutoMapper.Mapper.Map<Library, LibraryListModel>(library),
-                Images = AutoMapper.Mapper.Map<IEnumerable<ImageItem>, IList<ImageListModel>>(x),
+                Images = AutoMapper.Mapper.Map<IEnumerable<ImageItem>, IList<ImageListModel>>(filtered),
                 Paging = query.Paging
             };
             return Request.CreateResponse(HttpStatusCode.OK, result);
@@ -129,10 +127,10 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public JDocument WriteJson()
         {
-            var reading = HttpContext.Current.Server.MapPath("~/Areas/Solnoro/Scripts/App/images/json/data.json");
+            var dataPath = HttpContext.Current.Server.MapPath("~/Areas/Solnoro/Scripts/App/images/json/data.json");
 
-            if (reading != null)
-                if (reading.Length != 0)
+            if (dataPath != null)
+                if (dataPath.Length != 0)
                 {
                     var images = _imageService.GetAll();
 
@@ -152,9 +150,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
                         imageContent.Add(imageItem.GuidID.ToString(), image);
                     }
 
-                    var loc = Path.Combine(reading);
-
-                    imageContent.Save(loc);
+                    imageContent.Save(dataPath);
 
                     return imageContent;
                 }

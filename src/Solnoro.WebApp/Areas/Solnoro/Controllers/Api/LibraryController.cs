@@ -23,12 +23,12 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
     public class LibraryController : ApiController
     {
         private readonly LibraryService _libraryService;
-        private readonly LibraryTypeService _librarytypeService;
+        private readonly LibraryTypeService _libraryTypeService;
         private readonly UserService _userService;
-        public LibraryController(LibraryService libraryService, LibraryTypeService librarytypeService, UserService userService)
+        public LibraryController(LibraryService libraryService, LibraryTypeService libraryTypeService, UserService userService)
         {
             _libraryService = libraryService;
-            _librarytypeService = librarytypeService;
+            _libraryTypeService = libraryTypeService;
             _userService = userService;
         }
         [HttpPost]
@@ -73,8 +73,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [HttpGet]
         public IQueryable<LibraryListModel>GetByType(string type)
         {
-            var typ = Enumeration.FromDisplayName<MediaType>(type);
-            var list = _libraryService.GetByType(typ);
+            var mediaType = Enumeration.FromDisplayName<MediaType>(type);
+            var list = _libraryService.GetByType(mediaType);
             var results = Mapper.Map<IEnumerable<Library>, IList<LibraryListModel>>(list.ToList().Where(x => x.Title != null));
             return results.AsQueryable();
         }
@@ -92,7 +92,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
                 OdjelID = input.OdjelID,
                 Radnici = input.Radnici == null ? null : string.Join(",", input.Radnici),
                 ArDatum = input.ArDatum,
-                LibraryType = input.LibraryTypeID.HasValue ? _librarytypeService.GetById(input.LibraryTypeID.Value) : null
+                LibraryType = input.LibraryTypeID.HasValue ? _libraryTypeService.GetById(input.LibraryTypeID.Value) : null
             };
             _libraryService.Save(library);
             return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Library, LibraryModel>(library));
@@ -110,13 +110,13 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
             };
             var user = _userService.Current();
             lib.Owner = user;
-            _librarytypeService.Save(lib);
+            _libraryTypeService.Save(lib);
             return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<LibraryType, LibraryTypeModel>(lib));
         }
         [HttpGet]
         public LibraryTypeModel GetType(Guid id)
         {
-            var lib = _librarytypeService.GetById(id);
+            var lib = _libraryTypeService.GetById(id);
             return Mapper.Map<LibraryType, LibraryTypeModel>(lib);
         }
         [HttpGet]
@@ -124,8 +124,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         {
             LibraryTypeQuery query = Mapper.Map<LibraryTypeQueryInput, LibraryTypeQuery>(input, LibraryTypeQuery.Default) ?? LibraryTypeQuery.Default;
             query.Paging.PageSize = 50;
-            var ltypes = _librarytypeService.Search(query);
-            var results = Mapper.Map<IList<LibraryType>, IList<LibraryTypeListModel>>(ltypes.ToList());
+            var libraryTypes = _libraryTypeService.Search(query);
+            var results = Mapper.Map<IList<LibraryType>, IList<LibraryTypeListModel>>(libraryTypes.ToList());
             return new PageResult<LibraryTypeListModel>
             {
                 Items = results,
@@ -136,8 +136,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage DeleteType(Guid id)
         {
-            var ltype = _librarytypeService.GetById(id);
-            _librarytypeService.Delete(ltype);
+            var libraryType = _libraryTypeService.GetById(id);
+            _libraryTypeService.Delete(libraryType);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
     }

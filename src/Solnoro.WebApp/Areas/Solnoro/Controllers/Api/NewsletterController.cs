@@ -81,19 +81,19 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [Authorize(Roles = "Administrator,Administrators,Radnik")]
         public HttpResponseMessage Status(Guid id)
         {
-            var newss = _newsletterService.GetById(id);
+            var newsletter = _newsletterService.GetById(id);
 
-            if (newss.Status == WorkflowStatus.Aktivan)
+            if (newsletter.Status == WorkflowStatus.Aktivan)
             {
-                newss.Status = WorkflowStatus.NeAktivan;
-                _newsletterService.Save(newss);
-                return Request.CreateResponse(HttpStatusCode.OK, new { Status = newss.Status});
+                newsletter.Status = WorkflowStatus.NeAktivan;
+                _newsletterService.Save(newsletter);
+                return Request.CreateResponse(HttpStatusCode.OK, new { Status = newsletter.Status});
             }
             else
             {
-                newss.Status = WorkflowStatus.Aktivan;
-                _newsletterService.Save(newss);
-                return Request.CreateResponse(HttpStatusCode.OK, new { Status = newss.Status });
+                newsletter.Status = WorkflowStatus.Aktivan;
+                _newsletterService.Save(newsletter);
+                return Request.CreateResponse(HttpStatusCode.OK, new { Status = newsletter.Status });
             }
         }
     }

@@ -2,7 +2,7 @@ using Mvc.Mailer;
 
 namespace Solnoro.WebApp.Areas.Solnoro.Mailers.News
 {
-    public interface IAccountMailer
+    public interface INewsMailer
     {
         MvcMailMessage CreateNotification(CreateNewArticleNotification model);
     }
