@@ -10,7 +10,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models
 	{
 		#region Fields
 
-		readonly string _RawValue;
+		readonly string _rawValue;
 
 		#endregion
 		#region Properties
@@ -28,8 +28,8 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models
 
 			MediaType = mediaType;
 			FileName = Path.GetFileName(fileName.Replace("\"", ""));
-			_RawValue = value;
-			Value = JsonConvert.DeserializeObject<T>(_RawValue);
+			_rawValue = value;
+			Value = JsonConvert.DeserializeObject<T>(_rawValue);
 		}
 
 		public void Save(string path)

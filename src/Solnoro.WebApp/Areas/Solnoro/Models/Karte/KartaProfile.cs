@@ -11,15 +11,15 @@ namespace Solnoro.WebApp.Areas.Solnoro.Models.Karte
     {
         #region Members
 
-        private readonly KartaService _KartaService;
+        private readonly KartaService _kartaService;
 
         #endregion
 
         #region Constructor
 
-        public KartaProfile(KartaService KartaService)
+        public KartaProfile(KartaService kartaService)
         {
-            _KartaService = KartaService;
+            _kartaService = kartaService;
             Configure();
         }
 
