@@ -39,8 +39,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
                     if(mappedQuery.Title != null)
                         mappedQuery.Title = input.Title;
                     var libs = _documentService.Search(mappedQuery);
-                    var emptyFenmevel = libs.ToList().Where(x => x.Title != null && x.Library.LibraryType.Alias == type);
-                    var items = AutoMapper.Mapper.Map<IList<Cms.Media.Documents.DocumentItem>, IList<Models.Documents.DocumentListModel>>(emptyFenmevel.ToList()); 
+                    var titled = libs.ToList().Where(x => x.Title != null && x.Library.LibraryType.Alias == type);
+                    var items = AutoMapper.Mapper.Map<IList<Cms.Media.Documents.DocumentItem>, IList<Models.Documents.DocumentListModel>>(titled.ToList()); 
                     return new PageResult<Models.Documents.DocumentListModel>
                     {
                         Items = items,

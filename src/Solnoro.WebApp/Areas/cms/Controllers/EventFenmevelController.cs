@@ -29,8 +29,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
             if (mappedQuery.EndsOnFrom == null || mappedQuery.EndsOnFrom < DateTime.Now)
                 mappedQuery.EndsOnFrom = DateTime.Now;
             var libs = _eventService.Search(mappedQuery);
-            var emptyFenmevel = libs.ToList().Where(x => x.Title != null).Where(x => x.EndsOn >= DateTime.Now);
-            var items = AutoMapper.Mapper.Map<IList<Cms.Modules.Events.Event>, IList<Models.Events.EventListModel>>(emptyFenmevel.ToList()); 
+            var titled = libs.ToList().Where(x => x.Title != null).Where(x => x.EndsOn >= DateTime.Now);
+            var items = AutoMapper.Mapper.Map<IList<Cms.Modules.Events.Event>, IList<Models.Events.EventListModel>>(titled.ToList()); 
             return new PageResult<Models.Events.EventListModel>
             {
                 Items = items,

@@ -36,8 +36,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         {
             var mappedQuery = AutoMapper.Mapper.Map<ContentQueryInput, Cms.GenericContent.Core.GenericContentQuery>(input, Cms.GenericContent.Core.GenericContentQuery.Default) ?? Cms.GenericContent.Core.GenericContentQuery.Default;
             var libs = _genericContentService.Search(mappedQuery);
-            var emptyFenmevel = libs.ToList().Where(x => x.Title != null);
-            var items = AutoMapper.Mapper.Map<IList<Cms.GenericContent.GenericContent>, IList<Models.GenericContents.ContentListModel>>(emptyFenmevel.ToList()); 
+            var titled = libs.ToList().Where(x => x.Title != null);
+            var items = AutoMapper.Mapper.Map<IList<Cms.GenericContent.GenericContent>, IList<Models.GenericContents.ContentListModel>>(titled.ToList()); 
             return new PageResult<Models.GenericContents.ContentListModel>
             {
                 Items = items,

@@ -20,14 +20,14 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
     public class LibraryFenmevelController : ApiController
     {
         private readonly LibraryService _libraryService;
-        private readonly LibraryTypeService _librarytypeService;
+        private readonly LibraryTypeService _libraryTypeService;
         private readonly UserService _userService;
 
 
-        public LibraryFenmevelController(LibraryService libraryService, LibraryTypeService librarytypeService,UserService userService)
+        public LibraryFenmevelController(LibraryService libraryService, LibraryTypeService libraryTypeService,UserService userService)
         {
             this._libraryService = libraryService;
-            this._librarytypeService = librarytypeService;
+            this._libraryTypeService = libraryTypeService;
             this._userService = userService;
         }
 
@@ -83,7 +83,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         [Compress]
         public LibraryTypeModel GetByAlias(string alias)
         {
-            var item = _librarytypeService.GetByAlias(alias);
+            var item = _libraryTypeService.GetByAlias(alias);
 
             return Mapper.Map<LibraryType, LibraryTypeModel>(item);
         }
@@ -141,7 +141,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         [HttpGet]
         public LibraryTypeModel GetType(Guid id)
         {
-            var item = _librarytypeService.GetById(id);
+            var item = _libraryTypeService.GetById(id);
 
             return Mapper.Map<LibraryType, LibraryTypeModel>(item);
 
@@ -153,7 +153,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         {
             var query = Mapper.Map<LibraryTypeQueryInput, LibraryTypeQuery>(input, LibraryTypeQuery.Default) ?? LibraryTypeQuery.Default;
             query.Paging.PageSize = 50;
-            var item = _librarytypeService.Search(query);
+            var item = _libraryTypeService.Search(query);
             var result = Mapper.Map<IList<LibraryType>, IList<LibraryTypeListModel>>(item.ToList());
 
             return new PageResult<LibraryTypeListModel>() { Items = result, Count = query.Paging.TotalCount };

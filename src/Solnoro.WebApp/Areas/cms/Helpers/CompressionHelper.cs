@@ -6,9 +6,9 @@ namespace Solnoro.WebApp.Areas.cms.Helpers
 {
     public class CompressionHelper : Page
     {
-        public static byte[] DeflateByte(byte[] str)
+        public static byte[] DeflateByte(byte[] data)
         {
-            if (str == null)
+            if (data == null)
             {
                 return null;
             }
@@ -17,7 +17,7 @@ namespace Solnoro.WebApp.Areas.cms.Helpers
             {
                 using (var compressor = new DeflateStream(output, CompressionMode.Compress, CompressionLevel.BestSpeed))
                 {
-                    compressor.Write(str, 0, str.Length);
+                    compressor.Write(data, 0, data.Length);
                 }
 
                 return output.ToArray();

@@ -10,35 +10,7 @@ namespace Solnoro.WebApp.Areas.cms.Helpers
     {
         HttpRequest _request;
 
-        CultureChanged cx;
-
-        public event CultureChanged OnCultureChanged
-        {
-            add
-            {
-                CultureChanged eventHandler = this.cx;
-                CultureChanged comparand;
-                do
-                {
-                    comparand = eventHandler;
-                    CultureChanged value2 = (CultureChanged)System.Delegate.Combine(comparand, value);
-                    eventHandler = System.Threading.Interlocked.CompareExchange<CultureChanged>(ref this.cx, value2, comparand);
-                }
-                while (eventHandler != comparand);
-            }
-            remove
-            {
-                CultureChanged eventHandler = this.cx;
-                CultureChanged comparand;
-                do
-                {
-                    comparand = eventHandler;
-                    CultureChanged value2 = (CultureChanged)System.Delegate.Remove(comparand, value);
-                    eventHandler = System.Threading.Interlocked.CompareExchange<CultureChanged>(ref this.cx, value2, comparand);
-                }
-                while (eventHandler != comparand);
-            }
-        }
+        public event CultureChanged OnCultureChanged;
 
         public HelpersCulture()
         {

@@ -44,13 +44,13 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
 
             if (itemnew.Count == 0)
             {
-                var newsletterentity = Mapper.Map<NewsletterCreateModel, Newsletter>(newsletter);
-                newsletterentity.Status = WorkflowStatus.Aktivan;
-                _newsletterService.Save(newsletterentity);
+                var newsletterEntity = Mapper.Map<NewsletterCreateModel, Newsletter>(newsletter);
+                newsletterEntity.Status = WorkflowStatus.Aktivan;
+                _newsletterService.Save(newsletterEntity);
 
-                Mapper.Map<NewsletterCreateModel, Newsletter>(newsletter, newsletterentity);
-                _newsletterService.Save(newsletterentity);
-                 return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Newsletter, NewsletterListModel>(newsletterentity));
+                Mapper.Map<NewsletterCreateModel, Newsletter>(newsletter, newsletterEntity);
+                _newsletterService.Save(newsletterEntity);
+                 return Request.CreateResponse(HttpStatusCode.OK, Mapper.Map<Newsletter, NewsletterListModel>(newsletterEntity));
             }
             else
             return Request.CreateResponse(HttpStatusCode.OK, new { Success = false, Errors = errors });

@@ -65,8 +65,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
         [HttpGet]
         public IQueryable<PollQuestionListModel> GetQuestioniByPollId(Guid pollId)
         {
-            var reuslt = _pollService.GetQustionByPollId(pollId);
-            return Mapper.Map<IEnumerable<PollQuestion>, IList<PollQuestionListModel>>(reuslt.OrderBy(x => x.CreatedOn)).AsQueryable();
+            var result = _pollService.GetQustionByPollId(pollId);
+            return Mapper.Map<IEnumerable<PollQuestion>, IList<PollQuestionListModel>>(result.OrderBy(x => x.CreatedOn)).AsQueryable();
 
         }
 
@@ -81,8 +81,8 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
         [HttpGet]
         public IQueryable<PollAnswerListModel> GetAnswerByQuestionId(Guid questionId)
         {
-            var reuslt = _pollService.GetAnswerByQuesionId(questionId);
-            return Mapper.Map<IEnumerable<PollAnswer>, IList<PollAnswerListModel>>(reuslt.OrderBy(x => x.CreatedOn)).AsQueryable();
+            var result = _pollService.GetAnswerByQuesionId(questionId);
+            return Mapper.Map<IEnumerable<PollAnswer>, IList<PollAnswerListModel>>(result.OrderBy(x => x.CreatedOn)).AsQueryable();
 
         }
 

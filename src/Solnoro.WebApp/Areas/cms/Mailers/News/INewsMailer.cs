@@ -2,7 +2,7 @@ using Mvc.Mailer;
 
 namespace Solnoro.WebApp.Areas.cms.Mailers.News
 {
-    public interface IAccountMailer
+    public interface INewsMailer
     {
         MvcMailMessage CreateNotification(CreateNewMessageNotification model);
     }

@@ -4,11 +4,11 @@ namespace Solnoro.WebApp.Areas.cms.Models.Karte
 {
     public class KartaProfile : AutoMapper.Profile
     {
-        private readonly global::Solnoro.Cms.Modules.Karte.Core.KartaService _KartaService;
+        private readonly global::Solnoro.Cms.Modules.Karte.Core.KartaService _kartaService;
 
-        public KartaProfile(global::Solnoro.Cms.Modules.Karte.Core.KartaService KartaService)
+        public KartaProfile(global::Solnoro.Cms.Modules.Karte.Core.KartaService kartaService)
         {
-            this._KartaService = KartaService;
+            this._kartaService = kartaService;
             Configure();
         }
 
