@@ -58,7 +58,7 @@ namespace Solnoro.Cms.Modules.Polls.Core
             _polls.Delete(poll);
         }
 
-        public IEnumerable<PollQuestion> GetQustionByPollId(Guid pollId)
+        public IEnumerable<PollQuestion> GetQuestionByPollId(Guid pollId)
         {
             return _questions.All.Where(x => x.Poll.ID == pollId).Select(Counted).ToList();
         }
@@ -80,7 +80,7 @@ namespace Solnoro.Cms.Modules.Polls.Core
             _questions.Delete(question);
         }
 
-        public IEnumerable<PollAnswer> GetAnswerByQuesionId(Guid questionId)
+        public IEnumerable<PollAnswer> GetAnswerByQuestionId(Guid questionId)
         {
             return Counted(_answers.All.Where(x => x.Question.ID == questionId).ToList());
         }
@@ -88,7 +88,7 @@ namespace Solnoro.Cms.Modules.Polls.Core
         public PollAnswer GetAnswerById(Guid id)
         {
             var answer = _answers.GetById(id);
-            return answer == null ? null : GetAnswerByQuesionId(answer.Question.ID).Single(x => x.ID == id);
+            return answer == null ? null : GetAnswerByQuestionId(answer.Question.ID).Single(x => x.ID == id);
         }
 
         public void SaveAnswer(PollAnswer answer)
@@ -130,7 +130,7 @@ namespace Solnoro.Cms.Modules.Polls.Core
         {
             if (poll != null)
             {
-                poll.Questions = GetQustionByPollId(poll.ID).ToList();
+                poll.Questions = GetQuestionByPollId(poll.ID).ToList();
                 poll.VoteCount = poll.Questions.Sum(x => x.VoteCount);
             }
             return poll;

@@ -14,7 +14,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         public HttpResponseMessage Check()
         {
             Thread.Sleep(3000);
-            return Request.CreateResponse(HttpStatusCode.OK, new d<bool>(true));
+            return Request.CreateResponse(HttpStatusCode.OK, new WrappedResult<bool>(true));
         }
 
     }

@@ -146,7 +146,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
          [HttpGet]
         public IQueryable<PollQuestionListModel> GetQuestioniByPollId(Guid pollId)
         {
-            var questions =  _pollService.GetQustionByPollId(pollId);
+            var questions =  _pollService.GetQuestionByPollId(pollId);
             var viewModel = Mapper.Map<IEnumerable<PollQuestion>, IList<PollQuestionListModel>>(questions.OrderBy(x => x.CreatedOn));
             return viewModel.AsQueryable();
         }
@@ -217,7 +217,7 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers.Api
         [HttpGet]
         public IQueryable<PollAnswerListModel> GetAnswerByQuestionId(Guid questionId)
         {
-            var answers =  _pollService.GetAnswerByQuesionId(questionId);
+            var answers =  _pollService.GetAnswerByQuestionId(questionId);
             var viewModel = Mapper.Map<IEnumerable<PollAnswer>, IList<PollAnswerListModel>>(answers.OrderBy(x => x.CreatedOn));
             return viewModel.AsQueryable();
         }

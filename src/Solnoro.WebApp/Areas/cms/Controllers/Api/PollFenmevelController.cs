@@ -65,7 +65,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
         [HttpGet]
         public IQueryable<PollQuestionListModel> GetQuestioniByPollId(Guid pollId)
         {
-            var result = _pollService.GetQustionByPollId(pollId);
+            var result = _pollService.GetQuestionByPollId(pollId);
             return Mapper.Map<IEnumerable<PollQuestion>, IList<PollQuestionListModel>>(result.OrderBy(x => x.CreatedOn)).AsQueryable();
 
         }
@@ -81,7 +81,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
         [HttpGet]
         public IQueryable<PollAnswerListModel> GetAnswerByQuestionId(Guid questionId)
         {
-            var result = _pollService.GetAnswerByQuesionId(questionId);
+            var result = _pollService.GetAnswerByQuestionId(questionId);
             return Mapper.Map<IEnumerable<PollAnswer>, IList<PollAnswerListModel>>(result.OrderBy(x => x.CreatedOn)).AsQueryable();
 
         }

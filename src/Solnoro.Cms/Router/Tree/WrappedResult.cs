@@ -3,9 +3,9 @@ namespace Solnoro.Cms.Router.Tree
     /// <summary>
     /// A result wrapped in an object.
     /// </summary>
-    public class d<T>
+    public class WrappedResult<T>
     {
-        public d(T value)
+        public WrappedResult(T value)
         {
             Value = value;
         }
