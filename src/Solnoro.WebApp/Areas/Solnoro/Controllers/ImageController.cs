@@ -57,15 +57,15 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 				errors.Add( "MaxSize", "This file is larger then is allowed!" );
 
 			var extensionsArray = _imageService.Settings.AllowedExtensions.Split( ',' );
-			var firstOrDefault = false;
+			var isValidExtension = false;
 
-			foreach( var s in extensionsArray )
+			foreach( var allowedExtension in extensionsArray )
 			{
-				if( model.File != null && model.File.FileName.ToLower().EndsWith( s ) )
-					firstOrDefault = true;
+				if( model.File != null && model.File.FileName.ToLower().EndsWith( allowedExtension ) )
+					isValidExtension = true;
 			}
 
-			if( !firstOrDefault )
+			if( !isValidExtension )
 			{
 				errors.Add( "NoImage", "This is not image!" );
 			}
@@ -90,15 +90,15 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 					model.File.SaveAs( path );
 					if( extension.ToLower() == ".zip" )
 				{
-					var ar = ArchiveHelper.Extract( path, library.Directory(), null, true );
-					foreach( var a in  ar )
+					var files = ArchiveHelper.Extract( path, library.Directory(), null, true );
+					foreach( var file in  files )
 					{
-						var image = Image.FromFile(a);
+						var image = Image.FromFile(file);
 						var item = new ImageItem
 							{
-								FileName = Path.GetFileName( a ),
-								Title = Path.GetFileName( a ).TitleFromFileName( ),
-								Extension = Path.GetExtension( a ),
+								FileName = Path.GetFileName( file ),
+								Title = Path.GetFileName( file ).TitleFromFileName( ),
+								Extension = Path.GetExtension( file ),
 								CreatedBy = User.Identity.Name,
 								Width = image.Width,
 								Height = image.Height,
@@ -158,14 +158,14 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 
 				if( model.File != null )
 				{
-					var firstOrDefault = false;
-					foreach( var s in extensionsArray )
+					var isValidExtension = false;
+					foreach( var allowedExtension in extensionsArray )
 					{
-						if( model.File.FileName.ToLower().EndsWith( s ) )
-							firstOrDefault = true;
+						if( model.File.FileName.ToLower().EndsWith( allowedExtension ) )
+							isValidExtension = true;
 					}
 
-					if( !firstOrDefault )
+					if( !isValidExtension )
 					{
 						errors.Add( "NoImage", "This is not image!" );
 						Response.StatusCode = ( int )HttpStatusCode.UnsupportedMediaType;
@@ -231,15 +231,15 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 				if( input.Photo.ContentLength > _imageService.Settings.MaxAllowedSize )
 					errors.Add( "MaxSize", "This file is larger then is allowed!" );
 				var extensionsArray = _imageService.Settings.AllowedExtensions.Split( ',' );
-				var firstOrDefault = false;
+				var isValidExtension = false;
 
-				foreach( var s in extensionsArray )
+				foreach( var allowedExtension in extensionsArray )
 				{
-					if( input.Photo.FileName.ToLower().EndsWith( s ) )
-						firstOrDefault = true;
+					if( input.Photo.FileName.ToLower().EndsWith( allowedExtension ) )
+						isValidExtension = true;
 				}
 
-				if( !firstOrDefault )
+				if( !isValidExtension )
 				{
 					errors.Add( "NoImage", "This is not image!" );
 				}
@@ -297,22 +297,21 @@ namespace Solnoro.WebApp.Areas.Solnoro.Controllers
 				var images = _imageService.GetAll();
 				var json = new JDocument();
 
-				foreach( var i in images )
+				foreach( var image in images )
 				{
 					var jsonObject =
 						new JObject( new[]
 						{
-							new JObjectMember( "thumb", new JString( "../../_content/_media/" + i.Library.ID + "/" + i.FileName ) ),
-							new JObjectMember( "image", new JString( "../../_content/_media/" + i.Library.ID + "/" + i.FileName ) ),
-							new JObjectMember( "title", new JString( i.Title ) ),
-							new JObjectMember( "folder", new JString( i.Library.Title ) )
+							new JObjectMember( "thumb", new JString( "../../_content/_media/" + image.Library.ID + "/" + image.FileName ) ),
+							new JObjectMember( "image", new JString( "../../_content/_media/" + image.Library.ID + "/" + image.FileName ) ),
+							new JObjectMember( "title", new JString( image.Title ) ),
+							new JObjectMember( "folder", new JString( image.Library.Title ) )
 						} );
 
-					json.Add( i.GuidID.ToString( ), jsonObject );
+					json.Add( image.GuidID.ToString( ), jsonObject );
 				}
 
-				var filePath = Path.Combine( path );
-				json.Save( filePath );
+				json.Save( path );
 			
 				return json;
 			}
