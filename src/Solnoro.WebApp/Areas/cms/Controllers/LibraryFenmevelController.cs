@@ -94,7 +94,7 @@ namespace Solnoro.WebApp.Areas.cms.Controllers
         {
 
             var future = _libraryService.GetByLibraryType(librarytype);
-            var item = future.ToList().Where(bgl=>bgl.Status.DisplayName==aktivan);
+            var item = future.ToList().Where(library=>library.Status.DisplayName==aktivan);
 
             var result = Mapper.Map<IEnumerable<Library>, IList<LibraryListModel>>(item);
             return result.AsQueryable();

@@ -55,9 +55,9 @@ namespace Solnoro.WebApp.Areas.cms.Controllers.Api
         [Authorize(Roles = "Administrator,Administrators")]
         public HttpResponseMessage Delete(Guid id)
         {
-            var poll = ((PollService) _pollService).GetById(id);
+            var poll = _pollService.GetById(id);
 
-            ((PollService) _pollService).Delete(poll);
+            _pollService.Delete(poll);
 			return Request.CreateResponse(HttpStatusCode.OK);
 
         }
