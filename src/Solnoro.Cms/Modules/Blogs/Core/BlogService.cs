@@ -3,7 +3,7 @@ using Solnoro.Framework.Data;
 namespace Solnoro.Cms.Modules.Blogs.Core
 {
     /// <summary>
-    /// The blogs; no job of this part of the program reads or writes them, so it has no members yet.
+    /// The blogs, which the blog profiles take; nothing in the site reads or writes a blog yet, so it has no members.
     /// </summary>
     public class BlogService
     {
